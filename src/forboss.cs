@@ -1,0 +1,277 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Boss arena controller. On enable it shows the boss for Gamemanage.bosslevel and spawns the
+/// opening enemies. For bosslevel above 7 it switches to endless mode, where Update keeps spawning
+/// waves and raising level.
+/// </summary>
+public class forboss : MonoBehaviour
+{
+	public GameObject boss1;
+	public GameObject boss2;
+	public GameObject boss3;
+	public GameObject boss4;
+	public GameObject boss5;
+	public GameObject boss6;
+	public GameObject boss7;
+	public GameObject playerObj;
+	public GameObject playerObj1;
+	public GameObject duihuakuang;
+	public GameObject bomb;
+	public GameObject skill1;
+	public GameObject skill2;
+	public GameObject skill3;
+	public GameObject skill4;
+	private int num=0;
+	private int level=1;
+	private int flagn=0;
+	private GameObject Basketball;
+	public GameObject TempBasketBall;
+	public GameObject TempBasketBall2;
+	public GameObject TempBasketBall3;
+	public GameObject TempBasketBall4;
+	public GameObject TempBasketBall5;
+	public GameObject TempBasketBall6;
+	public GameObject TempBasketBall7;
+	public GameObject TempBasketBall8;
+	public GameObject TempBasketBall9;
+	public GameObject TempBasketBall10;
+	System.Collections.ArrayList s = new System.Collections.ArrayList();
+	private int winflag=0;
+	public GameObject wincti;
+	// Use this for initialization
+	void Start ()
+	{
+		FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
+		print("ss"+Gamemanage.bosslevel);
+		// The boss title is shown only for levels 1 to 7, the levels that have a boss object here.
+		if(Gamemanage.bosslevel<=7){
+			player.showbosstitle();
+			}
+		// addEnemy2 picks an index with Random.Range(0,10), which gives 0 to 9. This list must
+		// therefore hold exactly ten entries.
+		s.Add(TempBasketBall);
+		s.Add(TempBasketBall2); 
+		s.Add(TempBasketBall3);
+		s.Add(TempBasketBall4);
+		s.Add(TempBasketBall5);
+		s.Add(TempBasketBall6);
+		s.Add(TempBasketBall7);
+		s.Add(TempBasketBall8);	
+		s.Add(TempBasketBall9);	
+		s.Add(TempBasketBall10);	
+	}
+	
+	/// <summary>
+	/// Runs on every activation, and in Unity before the first Start. It uses the TempBasketBall
+	/// fields directly, not the list s, which may still be empty.
+	/// </summary>
+	void OnEnable()
+	{
+		if (Gamemanage.bosslevel == 1) {
+			boss1.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 2) {
+			boss2.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 3) {
+			boss3.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 4) {
+			boss4.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 5) {
+			boss5.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 6) {
+			boss6.SetActive(true);
+		}
+		if (Gamemanage.bosslevel == 7) {
+			boss7.SetActive(true);
+		}
+		// The loop makes 5 + bosslevel calls, e.g. level 3 gives 8 calls. Each call can spawn
+		// several enemies.
+		for (int i=0; i<5+Gamemanage.bosslevel; i++) {
+			addEnemy();
+		}
+		// Levels above 7 have no boss object. Update drives the endless mode from here on.
+		if(Gamemanage.bosslevel>7){
+			Gamemanage.ishell = true;
+		}
+	}
+	/// <summary>
+	/// Endless-mode spawner. It adds at most one enemy per frame until num reaches level, so each
+	/// wave holds level enemies.
+	/// </summary>
+	void addEnemy2()
+	{
+		if (num < level) {
+			Basketball=Instantiate ((GameObject)s[(Random.Range (0, 10))], new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			// k runs from 1 to 29 because the upper bound is exclusive. Below level 6, rolls 1 to
+			// 4 become 15, so early enemies get at most bossskill01.
+			int k=Random.Range(1,30);
+			if(level<6 && k<5){
+				k=15;
+			}
+			// The thresholds stack. At level 6 and up, k=2 gets bossskill01, bossskill04,
+			// bossskill and bossskill03, and k=3 gets 01, 04, 03 and 02. Each GetComponent check
+			// skips a skill the prefab already carries.
+			if(k<16 && !Basketball.GetComponent<bossskill01>()){
+				Basketball.AddComponent<bossskill01>();
+				Basketball.GetComponent<bossskill01>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
+				Basketball.GetComponent<bossskill01>().chuansongmen=skill1;
+			}
+			if(k<10 && !Basketball.GetComponent<bossskill04>()){
+				Basketball.AddComponent<bossskill04>();
+				Basketball.GetComponent<bossskill04>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
+				Basketball.GetComponent<bossskill04>().bomb=skill4;
+			}
+			
+			if(k==2 && !Basketball.GetComponent<bossskill>()){
+				Basketball.AddComponent<bossskill>();
+				Basketball.GetComponent<bossskill>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
+				Basketball.GetComponent<bossskill>().bomb=bomb;
+			}
+			if(k<4 && !Basketball.GetComponent<bossskill03>()){
+				Basketball.AddComponent<bossskill03>();
+				Basketball.GetComponent<bossskill03>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
+				Basketball.GetComponent<bossskill03>().bomb=skill3;
+			}
+			if(k==3 && !Basketball.GetComponent<bossskill02>()){
+				Basketball.AddComponent<bossskill02>();
+				Basketball.GetComponent<bossskill02>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
+				Basketball.GetComponent<bossskill02>().bomb=skill2;
+			}
+			num++;
+		}
+	}
+	/// <summary>
+	/// Raises level either after a frame timeout or when the wave is cleared. Both paths reset num,
+	/// so addEnemy2 starts a new, larger wave.
+	/// </summary>
+	void checkpass()
+	{
+		// flagn counts Update calls, e.g. at level 2 the timeout comes after 600 frames.
+		flagn++;
+		if(flagn>=300*level){
+			flagn=0;
+			Gamemanage.killnumforhell=0;
+			num=0;
+			level++;
+			FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
+			player.showhellbo(level.ToString());
+		}
+		// The num>0 guard keeps a zero kill count from passing before anything spawned. The
+		// timeout above already zeroes num, so both paths cannot fire in the same frame.
+		if((Gamemanage.killnumforhell>=num) && num>0){
+			Gamemanage.killnumforhell=0;
+			num=0;
+			level++;
+			FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
+			player.showhellbo(level.ToString());
+		}
+	}
+	/// <summary>
+	/// Per-stage spawn table. Random.Range(0,5)&gt;2 and Random.Range(0,5)&lt;2 are each a 2-in-5
+	/// chance, Range(0,10)&lt;2 is 1-in-5 and Range(0,20)&lt;2 is 1-in-10. The checks are
+	/// independent, so one call may spawn several enemies, and some stages may spawn none.
+	/// </summary>
+	void addEnemy()
+	{	
+		FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
+		if (Gamemanage.bosslevel == 6) {
+						if (Random.Range (0, 5) > 2)
+								Basketball = Instantiate(TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								else
+								Basketball = Instantiate(TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+						if (Random.Range (0, 5) > 2)
+								Basketball = Instantiate(TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+						if (Random.Range (0, 5) < 2)
+								Basketball = Instantiate(TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+						if (Random.Range (0, 10) < 2)
+								Basketball = Instantiate(TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+						if (Random.Range (0, 10) < 2)
+								Basketball = Instantiate(TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				
+				} else {
+			if (Gamemanage.bosslevel == 1) {
+				if (Random.Range (0, 5) > 2)
+					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				else
+					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			}
+			if (Gamemanage.bosslevel == 2) {
+							if (Random.Range (0, 5) > 2)
+									Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+							else
+									Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+							// A 1-in-10 extra spawn, placed 25 above the player instead of 10.
+							if (Random.Range (0, 10) == 5) {
+									Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 25.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+							}
+						}
+			if (Gamemanage.bosslevel == 3) {
+							if (Random.Range (0, 5) > 2)
+									Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+							if (Random.Range (0, 5) < 2)
+									Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 15.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+						}
+			if (Gamemanage.bosslevel == 4) {
+				if (Random.Range (0, 5) > 2)
+					Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 5) < 2)
+					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 10) < 2)
+					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			}
+			if (Gamemanage.bosslevel == 5) {
+				if (Random.Range (0, 5) > 2)
+					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 5) < 2)
+					Basketball = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 10) < 2)
+					Basketball = Instantiate (TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			}
+			if (Gamemanage.bosslevel == 6) {
+				if (Random.Range (0, 5) > 2)
+					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 5) < 2)
+					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 20) < 2)
+					Basketball = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+				if (Random.Range (0, 20) < 2)
+					Basketball = Instantiate (TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			}
+			
+		}
+	}
+	/// <summary>
+	/// Update keeps running at timeScale 0, so these flags are still polled while paused.
+	/// </summary>
+	void Update()
+	{
+		if (Gamemanage.showwinds) {
+			// Waits 51 frames after the win flag before showing the win panel and pausing.
+			winflag++;
+			if(winflag>50){
+				winflag=0;
+				Gamemanage.showwinds=false;
+				wincti.SetActive(true);
+				Time.timeScale=0;
+			}
+		}
+		if (Gamemanage.isgotohell) {
+			// The flag is cleared first so the dialog opens once per request.
+			Gamemanage.isgotohell=false;
+			duihuakuang.SetActive(true);
+			Time.timeScale =0;
+		}
+		if (Gamemanage.ishell) {
+			// Spawning comes before the check, so a wave reset by checkpass starts refilling on
+			// the next frame.
+			addEnemy2 ();
+			checkpass ();
+		}
+	}
+}
