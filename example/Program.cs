@@ -1,0 +1,2 @@
+// Placeholder until the example's issue.
+UnityEngine.Host.Frame();

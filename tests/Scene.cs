@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the tests: each starts from an empty scene (Host.Reset) and builds in code what its
+/// scene file would hold.
+/// </summary>
+public abstract class Scene
+{
+	protected Scene()
+	{
+		Host.Reset();
+		Screen.SetResolution(1000, 600, false);
+	}
+
+	protected static T Add<T>(string name) where T : Component
+	{
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	protected static Texture2D Tex(string name)
+	{
+		return new Texture2D(4, 4) { name = name };
+	}
+
+	protected static Texture2D[] Texs(string prefix, int count)
+	{
+		var list = new Texture2D[count];
+		for (int i = 0; i < count; i++) list[i] = Tex(prefix + i);
+		return list;
+	}
+
+	/// <summary>What the scripts logged while the action ran.</summary>
+	protected static string Logged(Action action)
+	{
+		TextWriter old = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		try { action(); }
+		finally { Console.SetOut(old); }
+		return log.ToString();
+	}
+}
