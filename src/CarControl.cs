@@ -63,7 +63,7 @@ public class CarControl : MonoBehaviour
 
 		void Start ()
 		{
-				enabled = true;
+				enable = true;
 				toright = false;
 				toleft = false;
 				gearRatioIndex = 0;
@@ -86,7 +86,7 @@ public class CarControl : MonoBehaviour
 				} else {
 						acceleration = 0;
 				}
-				if (!enabled) {
+				if (!enable) {
 						return;
 				}
 				//set
@@ -98,7 +98,7 @@ public class CarControl : MonoBehaviour
 		
 				//gearratio
 				for (int i = 0; i < gearRatio.Length; i++) {
-						if (FLCollider.rpm * gearRatio [gearRatioIndex] < maxRPM) {
+						if (FLCollider.rpm * gearRatio [i] < maxRPM) {
 								gearRatioIndex = i;
 								break;
 						}

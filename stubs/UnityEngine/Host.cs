@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		internal static Vector2? click;
 		internal static int frameCount;
+		static double clock, levelClock;
 
 		/// <summary>What OnGUI drew in the last frame.</summary>
 		public static List<Drawn> Drawn { get; } = new List<Drawn>();
@@ -57,8 +58,10 @@ namespace UnityEngine
 				Load(level);
 			}
 			Input.EndFrame();
-			Time.time += Time.deltaTime;
-			Time.timeSinceLevelLoad += Time.deltaTime;
+			clock += Time.deltaTime;
+			levelClock += Time.deltaTime;
+			Time.time = (float)clock;
+			Time.timeSinceLevelLoad = (float)levelClock;
 			frameCount++;
 		}
 
@@ -77,6 +80,7 @@ namespace UnityEngine
 			pendingDestroy.Clear();
 			Application.loadedLevelName = levelName;
 			Time.timeSinceLevelLoad = 0;
+			levelClock = 0;
 		}
 
 		/// <summary>An empty scene, time 0, timeScale 1, input released, PlayerPrefs emptied.</summary>
@@ -86,6 +90,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			click = null;
 			Time.time = 0;
+			clock = 0;
 			Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Input.Clear();
