@@ -35,9 +35,8 @@ public class duihuangkuang : MonoBehaviour {
 		// matching branch fires on the first frame in range.
 		if(Vector3.Distance(gameObject.transform.position,playerObj.transform.position)<5 && !Gamemanage.levelwindows)
 		{
-			// Pushes the player 20 units along x from the portal before the scene change; z is
-			// dropped, so it becomes 0.
-			FPSPlayerComponent.transform.position = new Vector3(gameObject.transform.position.x+20.0f,gameObject.transform.position.y);
+			// Pushes the player 20 units along x from the portal before the scene change.
+			FPSPlayerComponent.transform.position = new Vector3(gameObject.transform.position.x+20.0f,gameObject.transform.position.y,gameObject.transform.position.z);
 			// The checks are separate ifs, not else-ifs. Each branch only sets the target and
 			// calls LoadLevel, and the loaded level name stays the same this frame, so only one
 			// branch matches.

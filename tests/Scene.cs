@@ -22,6 +22,20 @@ public abstract class Scene
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>The first-person player and the main camera whose CameraKick points at it.</summary>
+	protected static FPSPlayer Player()
+	{
+		var player = new GameObject("player");
+		player.tag = "Player";
+		player.AddComponent<Rigidbody>();
+		player.AddComponent<FPSRigidBodyWalker>();
+		player.AddComponent<PlayerManager>();
+		var camera = Add<Camera>("camera");
+		camera.tag = "MainCamera";
+		camera.gameObject.AddComponent<CameraKick>().playerObj = player;
+		return player.AddComponent<FPSPlayer>();
+	}
+
 	protected static Texture2D Tex(string name)
 	{
 		return new Texture2D(4, 4) { name = name };
