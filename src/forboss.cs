@@ -180,7 +180,7 @@ public class forboss : MonoBehaviour
 	void addEnemy()
 	{	
 		FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
-		if (Gamemanage.bosslevel == 6) {
+		if (Gamemanage.bosslevel == 7) {
 						if (Random.Range (0, 5) > 2)
 								Basketball = Instantiate(TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 								else

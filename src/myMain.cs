@@ -89,6 +89,7 @@ public class myMain : MonoBehaviour
 		}else{
 			dayandnight();
 		}
+		checkpass();
 	}
 
 	void OnEnable(){
@@ -170,32 +171,32 @@ public class myMain : MonoBehaviour
 			// is also two in five.
 			if (UnityEngine.Random.Range(0,5)>2)
 				{
-		            // This branch places regular enemies at the player's x with a fixed height of
-		            // 8.67 and uses the player's y as the z coordinate.
+		            // This branch places regular enemies at the player's x and z with a fixed height
+		            // of 8.67.
 		            Basketball = Instantiate(TempBasketBall,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}else{
 						Basketball = Instantiate(TempBasketBall2,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,5)>2){
 						Basketball = Instantiate(TempBasketBall3,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,5)<2){
 						Basketball = Instantiate(TempBasketBall4,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					// Range(0,10)<2 gives a one-in-five chance.
@@ -203,14 +204,14 @@ public class myMain : MonoBehaviour
 						Basketball = Instantiate(TempBasketBall5,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,10)<2){
 						Basketball = Instantiate(TempBasketBall6,
 		                new Vector3(targetObj.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.y), Quaternion.identity) as GameObject;
+		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					// Each ==N check on Range(0,10) is a separate one-in-ten roll, so several
