@@ -201,6 +201,16 @@ public class RpgTests : Scene
 		Assert.Equal(20, Gamemanage.jihui);
 	}
 
+	static esctxt StatsPanel()
+	{
+		var panel = new GameObject("stats");
+		panel.SetActive(false);
+		var stats = panel.AddComponent<esctxt>();
+		stats.GameTip = Label("tip");
+		stats.g2 = new GameObject("bag");
+		return stats;
+	}
+
 	[Fact]
 	public void StatsPanelShowsStatsAndSavesTheVillage()
 	{
@@ -212,14 +222,10 @@ public class RpgTests : Scene
 			b.transform.parent = world.transform;
 			b.transform.position = new Vector3(1, 2.5f, 3);
 		}
-		var panel = new GameObject("stats");
-		panel.SetActive(false);
-		var stats = panel.AddComponent<esctxt>();
-		stats.GameTip = Label("tip");
-		stats.g2 = new GameObject("bag");
+		var stats = StatsPanel();
 		Gamemanage.lifemax = 300; Gamemanage.attackadd = 20; Gamemanage.tempDamage = 5; Gamemanage.baojilv = 10;
 		Gamemanage.canfly = false; Gamemanage.moshi = 3; Gamemanage.killnum = 42; Gamemanage.egg = 7;
-		panel.SetActive(true);
+		stats.gameObject.SetActive(true);
 		Assert.Contains("攻击力：25\n", stats.GameTip.text);
 		Assert.Contains("爆击：10\n", stats.GameTip.text);
 		Assert.Contains("飞行能力（村子里）：已获得\n", stats.GameTip.text);
@@ -230,13 +236,9 @@ public class RpgTests : Scene
 		Assert.False(stats.g2.activeSelf);
 
 		Host.Load("firstLel06");
-		panel = new GameObject("stats");
-		panel.SetActive(false);
-		stats = panel.AddComponent<esctxt>();
-		stats.GameTip = Label("tip");
-		stats.g2 = new GameObject("bag");
+		stats = StatsPanel();
 		Gamemanage.moshi = 1;
-		panel.SetActive(true);
+		stats.gameObject.SetActive(true);
 		Assert.Contains("飞行能力（村子里）：未获得\n", stats.GameTip.text);
 		Assert.EndsWith("方块数量(村子里)：3\n", stats.GameTip.text);
 	}
