@@ -51,31 +51,25 @@ namespace UnityEngine
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		static Touch[] current = new Touch[0];
 
 		public static Vector3 acceleration { get; internal set; }
 		public static Touch[] touches { get { return (Touch[])current.Clone(); } }
-		public static int touchCount { get { return current.Length; } }
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKey(string name) { return held.Contains(Parse(name)); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyDown(string name) { return down.Contains(Parse(name)); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
 
 		static KeyCode Parse(string name)
 		{
 			KeyCode key;
-			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
-			if (Enum.TryParse(name.Replace(" ", ""), true, out key)) return key;
+			if (Enum.TryParse(name, true, out key)) return key;
 			throw new ArgumentException("Input Key named: " + name + " is unknown");
 		}
 
 		internal static void Press(KeyCode key) { if (held.Add(key)) down.Add(key); }
-		internal static void Release(KeyCode key) { if (held.Remove(key)) up.Add(key); }
+		internal static void Release(KeyCode key) { held.Remove(key); }
 
 		internal static void SetTouches(Vector2[] positions)
 		{
@@ -86,7 +80,6 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down.Clear();
-			up.Clear();
 			current = new Touch[0];
 		}
 

@@ -73,7 +73,7 @@ namespace UnityEngine
 		/// <summary>Starts an empty scene of that name at once.</summary>
 		public static void Load(string levelName)
 		{
-			foreach (GameObject g in objects.ToArray()) Kill(g);
+			foreach (GameObject g in objects.ToArray()) if (g.transform.parentTransform == null) Kill(g);
 			objects.Clear();
 			behaviours.Clear();
 			routines.Clear();

@@ -122,13 +122,6 @@ namespace UnityEngine
 				}
 				return copy;
 			}
-			IList list = value as IList;
-			if (list != null && value.GetType().IsGenericType)
-			{
-				IList copy = (IList)Activator.CreateInstance(value.GetType());
-				foreach (object item in list) copy.Add(MapValue(item, map));
-				return copy;
-			}
 			return value;
 		}
 
@@ -164,8 +157,6 @@ namespace UnityEngine
 		internal bool activeFlag = true;
 		string objectTag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -184,7 +175,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public bool activeSelf { get { return activeFlag; } }
 
@@ -341,7 +331,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return go.audio; } }
 		public Animation animation { get { return go.animation; } }
 		public Renderer renderer { get { return go.renderer; } }
-		public Camera camera { get { return go.camera; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
@@ -396,7 +385,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { Host.StopRoutines(this, methodName); }
-		public void StopAllCoroutines() { Host.StopRoutines(this, null); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -429,10 +417,8 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Transform parent
 		{
@@ -449,8 +435,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public void Rotate(Vector3 eulerAngles) { localRotation = localRot * Quaternion.Euler(eulerAngles); }
