@@ -13,11 +13,6 @@ public class CombatTests : Scene
 		Gamemanage.ishell = Gamemanage.showwinds = Gamemanage.isgotohell = false;
 	}
 
-	static Transform[] Clones(string prefix)
-	{
-		return Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name.StartsWith(prefix) && t.name.EndsWith("(Clone)")).ToArray();
-	}
-
 	static GameObject Prefab(string name)
 	{
 		var prefab = new GameObject(name);

@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>The race HUD: Meter, TimeShower, RaceShower, WrongDerection (jobs 4, 8, 11, 12).</summary>
 public class HudTests : Scene
 {
-	static bool Shows(string texture) { return Host.Drawn.Any(d => d.Text == texture); }
-
 	Meter MakeMeter(GameObject car)
 	{
 		var meter = Add<Meter>("meter");

@@ -5,11 +5,6 @@ using Xunit;
 /// <summary>The player's weapons, pickups, flight, zones, damage numbers and the scene helpers (jobs 28-33).</summary>
 public class PlayerTests : Scene
 {
-	static Transform[] Clones(string prefix)
-	{
-		return Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name.StartsWith(prefix) && t.name.EndsWith("(Clone)")).ToArray();
-	}
-
 	static void Tap(KeyCode key)
 	{
 		Host.Press(key);

@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>Laps and the end screens: PassLookerPoint, PassLooker, TimeOverTip, RaceOverTip (jobs 7, 9, 10).</summary>
 public class RaceTests : Scene
 {
-	static bool Shows(string texture) { return Host.Drawn.Any(d => d.Text == texture); }
-
 	[Fact]
 	public void ThirdLapThroughPointAndLineEndsTheRace()
 	{

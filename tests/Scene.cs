@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +48,15 @@ public abstract class Scene
 		for (int i = 0; i < count; i++) list[i] = Tex(prefix + i);
 		return list;
 	}
+
+	/// <summary>The clones Instantiate made of the objects whose names start with prefix.</summary>
+	protected static Transform[] Clones(string prefix)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name.StartsWith(prefix) && t.name.EndsWith("(Clone)")).ToArray();
+	}
+
+	/// <summary>Whether the last frame's GUI drew that texture.</summary>
+	protected static bool Shows(string texture) { return Host.Drawn.Any(d => d.Text == texture); }
 
 	/// <summary>What the scripts logged while the action ran.</summary>
 	protected static string Logged(Action action)

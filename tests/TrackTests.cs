@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>The track: pickups, trails, roadblocks, AI cars, the camera and the floating origin (jobs 5, 6, 13-15).</summary>
 public class TrackTests : Scene
 {
-	static int Count(string name) { return Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name); }
-
 	static GameObject Racer()
 	{
 		var racer = new GameObject("racer");
@@ -45,7 +43,7 @@ public class TrackTests : Scene
 		follow.line = new GameObject("trail");
 		Meter.accelerateFull = true;
 		Host.Frame();
-		Assert.Equal(2, Count("trail(Clone)"));
+		Assert.Equal(2, Clones("trail").Length);
 		follow.followLeft.transform.position = new Vector3(-1, 0, 5);
 		Host.Frame();
 		var left = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().First(t => t.name == "trail(Clone)");
@@ -53,12 +51,12 @@ public class TrackTests : Scene
 
 		Meter.accelerateFull = false;
 		Host.Frame();
-		Assert.Equal(1, Count("trail(Clone)"));
+		Assert.Single(Clones("trail"));
 		Host.Frame();
-		Assert.Equal(0, Count("trail(Clone)"));
+		Assert.Empty(Clones("trail"));
 		Meter.accelerateFull = true;
 		Host.Frame();
-		Assert.Equal(2, Count("trail(Clone)"));
+		Assert.Equal(2, Clones("trail").Length);
 	}
 
 	[Fact]
