@@ -102,7 +102,7 @@ public class Meter : MonoBehaviour
 		// Digits and needle refresh only every 11 frames and show 0 until the first refresh.
 		if (frameIndex>10)
 		{
-			velocityString=(car.rigidbody.velocity.magnitude*0.2f).ToString().PadRight(4,'0');
+			velocityString=(car.rigidbody.velocity.magnitude*0.2f).ToString("G7").PadRight(4,'0');
 			
 			// Digits are read by string position, e.g. "3.47" gives 3, 4, 7. A non-digit such as
 			// '.' in "12.34" clamps to 0, keeping texture indexes valid.

@@ -23,13 +23,13 @@ public class HudTests : Scene
 	public void MeterShowsSpeedDigitsNeedleAndLap()
 	{
 		var car = new GameObject("car");
-		car.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 17.35f);
+		car.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 9.7f);
 		MakeMeter(car);
 		Host.Frame();
 		Meter.pass = 1;
 		Host.Frames(11);
-		Assert.True(Shows("units3") && Shows("tenths4") && Shows("ones7"));
-		Assert.True(Shows("needle8"));
+		Assert.True(Shows("units1") && Shows("tenths9") && Shows("ones4"));
+		Assert.True(Shows("needle4"));
 		Assert.True(Shows("lap1"));
 	}
 

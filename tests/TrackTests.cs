@@ -73,9 +73,12 @@ public class TrackTests : Scene
 
 		block.SendMessage("OnCollisionEnter", new Collision(Racer()));
 		Assert.Equal(0.8f, block.mainCamera.transform.position.y);
-		Host.Frames(21);
+		// Fixed steps of 0.02 s, 5 in 6 frames: step 21 comes in frame 26, step 301 (6.02 s) in frame 362.
+		Host.Frames(25);
+		Assert.Equal(-5, CarControl.motorRatio);
+		Host.Frame();
 		Assert.Equal(1, CarControl.motorRatio);
-		Host.Frames(279);
+		Host.Frames(335);
 		Assert.False(block.collider.enabled);
 		Host.Frame();
 		Assert.True(block.collider.enabled);

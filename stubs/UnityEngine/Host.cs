@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		internal static Vector2? click;
 		internal static int frameCount;
-		static double clock, levelClock;
+		static double clock, levelClock, fixedDue;
 
 		/// <summary>What OnGUI drew in the last frame.</summary>
 		public static List<Drawn> Drawn { get; } = new List<Drawn>();
@@ -43,7 +43,8 @@ namespace UnityEngine
 				}
 				if (!any) break;
 			}
-			if (Time.timeScale > 0) Each("FixedUpdate");
+			// One FixedUpdate for each fixed step of scaled time that has come due; the remainder carries over.
+			for (fixedDue += Time.deltaTime; fixedDue >= Time.fixedDeltaTime; fixedDue -= Time.fixedDeltaTime) Each("FixedUpdate");
 			Each("Update");
 			RunRoutines();
 			Each("LateUpdate");
@@ -90,7 +91,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			click = null;
 			Time.time = 0;
-			clock = 0;
+			clock = fixedDue = 0;
 			Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Input.Clear();
