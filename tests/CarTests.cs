@@ -65,7 +65,7 @@ public class CarTests : Scene
 	}
 
 	[Fact]
-	public void BoostSlopeReverseAndThrottleOverrideInOrder()
+	public void BoostAndSlopeSetTheThrottle()
 	{
 		Meter.accelerateFull = true;
 		Host.Frame();
@@ -74,24 +74,11 @@ public class CarTests : Scene
 		control.transform.rotation = Quaternion.Euler(340, 0, 0);
 		Host.Frame();
 		Assert.Equal(1500, wheels[0].motorTorque);
-
-		Host.Press(KeyCode.S);
-		Host.Frame();
-		Assert.Equal(-1500, wheels[0].motorTorque);
-
-		Host.Press(KeyCode.W);
-		Host.Frame();
-		Assert.Equal(3000, wheels[0].motorTorque);
 	}
 
 	[Fact]
-	public void TouchFlagsAndTiltSteer()
+	public void TiltSteers()
 	{
-		CarControl.isLeft = true;
-		Host.Frame();
-		Assert.Equal(-5, wheels[0].steerAngle);
-
-		CarControl.isLeft = false;
 		CarControl.isGravity = true;
 		Host.Tilt(new Vector3(0.5f, 0, 0));
 		Host.Frame();

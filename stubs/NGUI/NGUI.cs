@@ -29,14 +29,12 @@ public class InvGameItem
 	public enum Quality { }
 
 	readonly int mBaseItemID;
-	readonly InvBaseItem mBaseItem;
 
 	public Quality quality;
 
 	public InvGameItem(int id, InvBaseItem bi)
 	{
 		mBaseItemID = id;
-		mBaseItem = bi;
 	}
 
 	public int baseItemID { get { return mBaseItemID; } }

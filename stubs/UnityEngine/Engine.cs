@@ -16,7 +16,7 @@ namespace UnityEngine
 		Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { VelocityChange = 2 }
 	public enum PlayMode { StopSameLayer, StopAll }
 	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
 
@@ -179,7 +179,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return (object)collider == null ? null : collider.transform; } }
-		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 	}
 
@@ -199,7 +198,6 @@ namespace UnityEngine
 				hit = true;
 				hitInfo.collider = c;
 				hitInfo.distance = distance;
-				hitInfo.point = ray.GetPoint(distance);
 			}
 			return hit;
 		}

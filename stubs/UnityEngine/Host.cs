@@ -173,8 +173,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				IEnumerator routine = method.Invoke(m, args) as IEnumerator;
-				if (routine != null) StartRoutine(m, routine, null);
+				method.Invoke(m, args);
 			}
 			catch (Exception e)
 			{
@@ -182,9 +181,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner, routine = routine, name = name };
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			routines.Add(c);
 			Step(c);
 			return c;
@@ -210,7 +209,6 @@ namespace UnityEngine
 			c.resumeFrame = frameCount + 1;
 			WaitForSeconds wait = current as WaitForSeconds;
 			c.resumeTime = wait != null ? Time.time + wait.seconds : float.MinValue;
-			c.waitFor = current as Coroutine;
 		}
 
 		static void RunRoutines()
@@ -223,16 +221,16 @@ namespace UnityEngine
 					c.done = true;
 					continue;
 				}
-				if (frameCount >= c.resumeFrame && Time.time >= c.resumeTime && (c.waitFor == null || c.waitFor.done)) Step(c);
+				if (frameCount >= c.resumeFrame && Time.time >= c.resumeTime) Step(c);
 			}
 			routines.RemoveAll(c => c.done);
 		}
 
-		internal static void StopRoutines(MonoBehaviour owner, string name)
+		internal static void StopRoutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in routines)
 			{
-				if (c.owner == (object)owner && (name == null || c.name == name)) c.done = true;
+				if (c.owner == (object)owner) c.done = true;
 			}
 		}
 
@@ -258,7 +256,7 @@ namespace UnityEngine
 					{
 						MonoBehaviour m = c as MonoBehaviour;
 						if (m != null && m.awoken && m.enabledFlag && m.go.activeInHierarchy) Call(m, "OnDisable");
-						if (m != null) StopRoutines(m, null);
+						if (m != null) StopRoutines(m);
 						c.go.components.Remove(c);
 						c.destroyed = true;
 					}
@@ -294,10 +292,8 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string name;
 		internal bool done;
 		internal int resumeFrame;
 		internal float resumeTime;
-		internal Coroutine waitFor;
 	}
 }
