@@ -15,7 +15,7 @@ public class BiModel : MonoBehaviour
 		{
 				frameIndex = 0;
 				//处理声音
-				if(CarControl.isSound && audio.isPlaying){
+				if(!CarControl.isSound && audio.isPlaying){
 						audio.enabled = false;
 				}
 		}

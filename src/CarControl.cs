@@ -74,7 +74,7 @@ public class CarControl : MonoBehaviour
 				frameIndex = 0;
 				acceleration = 0;
 				//处理声音
-				if(isSound && audio.isPlaying){
+				if(!isSound && audio.isPlaying){
 						audio.enabled = false;
 				}
 		}

@@ -502,9 +502,9 @@ else if(Camera.main.transform.eulerAngles.x>50) {
 					StartCoroutine(SelectWeapon(0));
 		}
 		// A "cars" entry only arms the transformation. The actual change happens on the next
-		// right-click in Update. The !iscanusecar guard keeps an already-armed form from being
-		// overwritten.
-		if(todraw.slot2.ToString()=="cars"&&!iscanusecar) {
+		// right-click in Update. The !isopencar guard keeps a form in use from being
+		// overwritten; a form only armed is replaced by the newly selected slot's.
+		if(todraw.slot2.ToString()=="cars"&&!Gamemanage.isopencar) {
 					StartCoroutine(SelectWeapon(0));
 						Gamemanage.changetypes = 1;
 						iscanusecar = true;
@@ -551,28 +551,28 @@ else if(Camera.main.transform.eulerAngles.x>50) {
 						}
 		}
 		if(todraw.slot2.ToString()=="magic"){
-						if(todraw.id16 == 4&&!iscanusecar) {
+						if(todraw.id16 == 4&&!Gamemanage.isopencar) {
 					StartCoroutine(SelectWeapon(0));
 						Gamemanage.changetypes = 2;
 						iscanusecar = true;
 						vmagic.active = true;
 						print("laoshu");
 						}
-						if(todraw.id16 == 14&&!iscanusecar) {
+						if(todraw.id16 == 14&&!Gamemanage.isopencar) {
 					StartCoroutine(SelectWeapon(0));
 						Gamemanage.changetypes = 3;
 						iscanusecar = true; 
 						print("骷髅");
 						vmagic.active = true;
 						}
-						if(todraw.id16 == 15&&!iscanusecar) {
+						if(todraw.id16 == 15&&!Gamemanage.isopencar) {
 					StartCoroutine(SelectWeapon(0));
 						Gamemanage.changetypes = 4;
 						iscanusecar = true; 
 						print("机器人");
 						vmagic.active = true;
 						}
-						if(todraw.id16 == 16&&!iscanusecar) {
+						if(todraw.id16 == 16&&!Gamemanage.isopencar) {
 					StartCoroutine(SelectWeapon(0));
 						Gamemanage.changetypes = 5;
 						iscanusecar = true; 

@@ -162,9 +162,9 @@ public class forboss : MonoBehaviour
 			FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
 			player.showhellbo(level.ToString());
 		}
-		// The num>0 guard keeps a zero kill count from passing before anything spawned. The
+		// The num>=level guard keeps the wave from passing before all level enemies spawned. The
 		// timeout above already zeroes num, so both paths cannot fire in the same frame.
-		if((Gamemanage.killnumforhell>=num) && num>0){
+		if((Gamemanage.killnumforhell>=num) && num>=level){
 			Gamemanage.killnumforhell=0;
 			num=0;
 			level++;

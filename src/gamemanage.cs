@@ -412,7 +412,7 @@ public class Gamemanage : MonoBehaviour
     	string temp="找到建筑机器人有个任务需要你做。";
     	if (eggQuest==1)
     	{temp="完成200个方块的搭建。任务奖励  你获得吸血率增加10。"+'@';}
-    	if (eggQuest==2)
+    	if (eggQuest==5)
     	{temp="哈哈，干的漂亮，你已经完成了我的全部任务，在这个世界更多的探索下去吧。"+'@';}
     	return temp;
     }
@@ -654,9 +654,9 @@ public class Gamemanage : MonoBehaviour
     	string temp=string.Empty;
     	
     	if (eggQuest==1)
-    	{temp="\n任务目标 方块: "+egg+"/10";
-			if (egg>=10) {
-				temp="\n任务目标称 方块: "+"10/10(完成)";
+    	{temp="\n任务目标 方块: "+egg+"/200";
+			if (egg>=200) {
+				temp="\n任务目标称 方块: "+"200/200(完成)";
 			}
 		}
     	if (eggQuest==2)
@@ -794,10 +794,10 @@ public class Gamemanage : MonoBehaviour
     	{
     		JianshiQuest=6;
 			weiba=0;
-			attackadd += 10;
+			jihui += 10;
 
     		movewindows=true;
-			movewords="你的攻击加成增加10。僵尸行动任务更新。";
+			movewords="你的吸血率增加10。僵尸行动任务更新。";
 			Gamemanage.savedata();
     	}
     	if (JianshiQuest==6&&tangxia>=20)
@@ -849,7 +849,7 @@ public class Gamemanage : MonoBehaviour
 
     	if (eggQuest==1&&egg>=200)
     	{
-				// Skips straight to 5, which none of the eggQuest text branches above cover.
+				// 5 marks the quest done; getQuest2info shows its completion text.
 				eggQuest=5;
 
 				jihui += 10;

@@ -98,6 +98,10 @@ public class PlayerTests : Scene
 		Assert.True(weapons.v1.activeSelf);
 		Assert.Equal(0, Gamemanage.blockChoosenf);
 		Host.Frames(60);
+		Gamemanage.kacaoboxs[6, 0] = 3;
+		Tap(KeyCode.Alpha7);
+		Assert.Equal(1, Gamemanage.changetypes);
+		Host.Frames(60);
 
 		Tap(KeyCode.Alpha3);
 		Assert.False(weapons.v1.activeSelf);

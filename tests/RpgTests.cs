@@ -86,7 +86,7 @@ public class RpgTests : Scene
 		Gamemanage.xunbaoQuest = 3;
 		panel.SetActive(true);
 		Assert.Equal("[[FF6333]主[-]]【剧情】 打败屠夫酋长", log.mname.text);
-		Assert.EndsWith("方块: 4/10", log.zdetail1.text);
+		Assert.EndsWith("方块: 4/200", log.zdetail1.text);
 		Assert.Equal("帮我打到20个僵尸粉。\n任务奖励  攻击加成增加10任务物品名称 僵尸粉: 7/20", log.zdetail2.text);
 		Assert.StartsWith("任务已经完成", log.zdetail3.text);
 		Assert.EndsWith("已有宝物个数3个", log.zdetail4.text);
