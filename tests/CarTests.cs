@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The player's car: CarControl, CarLimit and the wheel alignments (jobs 1-3).</summary>
+/// <summary>The player's car: CarControl, CarLimit and the wheel alignments.</summary>
 public class CarTests : Scene
 {
 	readonly CarControl control;

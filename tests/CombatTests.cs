@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Enemies, waves, bosses and their skills: checkdie, myMain, forboss, bossskill* (jobs 24-27).</summary>
+/// <summary>Enemies, waves, bosses and their skills: checkdie, myMain, forboss, bossskill*.</summary>
 public class CombatTests : Scene
 {
 	public CombatTests()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The race HUD: Meter, TimeShower, RaceShower, WrongDerection (jobs 4, 8, 11, 12).</summary>
+/// <summary>The race HUD: Meter, TimeShower, RaceShower, WrongDerection.</summary>
 public class HudTests : Scene
 {
 	Meter MakeMeter(GameObject car)

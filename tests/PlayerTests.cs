@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The player's weapons, pickups, flight, zones, damage numbers and the scene helpers (jobs 28-33).</summary>
+/// <summary>The player's weapons, pickups, flight, zones, damage numbers and the scene helpers.</summary>
 public class PlayerTests : Scene
 {
 	static void Tap(KeyCode key)

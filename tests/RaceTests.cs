@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Laps and the end screens: PassLookerPoint, PassLooker, TimeOverTip, RaceOverTip (jobs 7, 9, 10).</summary>
+/// <summary>Laps and the end screens: PassLookerPoint, PassLooker, TimeOverTip, RaceOverTip.</summary>
 public class RaceTests : Scene
 {
 	[Fact]

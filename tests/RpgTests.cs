@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The shooter/RPG mode's saves, quests, panels and travel (jobs 16-23).</summary>
+/// <summary>The shooter/RPG mode's saves, quests, panels and travel.</summary>
 public class RpgTests : Scene
 {
 	[Fact]

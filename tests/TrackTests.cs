@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The track: pickups, trails, roadblocks, AI cars, the camera and the floating origin (jobs 5, 6, 13-15).</summary>
+/// <summary>The track: pickups, trails, roadblocks, AI cars, the camera and the floating origin.</summary>
 public class TrackTests : Scene
 {
 	static GameObject Racer()
