@@ -12,7 +12,7 @@ public class HurtItem : MonoBehaviour {
 		//目标位置
 		Vector3 targetPosition;
 		//时间
-		float destoryTime;
+		float startTime;
 
 		//颜色
 		Color[] colors=new Color[]{Color.red,Color.yellow,Color.blue,Color.green,Color.white};
@@ -27,7 +27,7 @@ public class HurtItem : MonoBehaviour {
 				targetPosition = position + new Vector3 (Random.Range (-0.1f, 0.1f), 0.1f, 0) * 105;			
 				transform.position = position;
 				// Update waits while this is 0, so the text stays still until a ChangeData call.
-				destoryTime = Time.time;
+				startTime = Time.time;
 		}
 		//数据初始化
 		public void ChangeData2(int hurt,Vector3 position,Camera mainCamera){
@@ -38,7 +38,7 @@ public class HurtItem : MonoBehaviour {
 				textMesh.color=colors[1];
 				targetPosition = position + new Vector3 (Random.Range (-0.1f, 0.1f), 0.1f, 0) * 105;			
 				transform.position = position;
-				destoryTime = Time.time;
+				startTime = Time.time;
 		}
 		//游戏对象初始化
 		void Awake () {					
@@ -50,10 +50,10 @@ public class HurtItem : MonoBehaviour {
 		//文字移动
 		void Update () {
 				//如果没有被赋值，不能移动
-				if(destoryTime==0f){
+				if(startTime==0f){
 						return;
 				}
-				if (Time.time - destoryTime <= 1) {
+				if (Time.time - startTime <= 1) {
 						//看着摄像机
 						Vector3 dir = transform.position - mainCamera.transform.position;
 						// Forward points away from the camera, which keeps TextMesh text readable.

@@ -107,9 +107,9 @@ public class Meter : MonoBehaviour
 			// Digits are read by string position, e.g. "3.47" gives 3, 4, 7. A non-digit such as
 			// '.' in "12.34" clamps to 0, keeping texture indexes valid.
 			velocityChar=velocityString.ToCharArray();
-			index0=velocityChar[3]-48;
-			index00=velocityChar[2]-48;
-			index000=velocityChar[0]-48;
+			index0=velocityChar[3]-'0';
+			index00=velocityChar[2]-'0';
+			index000=velocityChar[0]-'0';
 			
 			index0=Mathf.Clamp(index0,0,9);
 			index00=Mathf.Clamp(index00,0,9);

@@ -26,7 +26,7 @@ public class RaceOverTip : MonoBehaviour {
 	private float backY;
 	
 	private float buttonWidth;
-	private float buttonHeigth;
+	private float buttonHeight;
 	
 	private float drawY;
 	
@@ -55,7 +55,7 @@ public class RaceOverTip : MonoBehaviour {
 		backY=Screen.height*0.77f;
 		
 		buttonWidth=Screen.width*0.14f;
-		buttonHeigth=Screen.height*0.11f;
+		buttonHeight=Screen.height*0.11f;
 		
 	}
 	
@@ -116,7 +116,7 @@ public class RaceOverTip : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,drawY,Screen.width,Screen.height),rankTextures[nIndex]);
 		}
 		
-		if (GUI.Button(new Rect(restartX,restartY,buttonWidth,buttonHeigth),string.Empty,new GUIStyle()))
+		if (GUI.Button(new Rect(restartX,restartY,buttonWidth,buttonHeight),string.Empty,new GUIStyle()))
 		{
 			// timeScale persists across scene loads, so it is restored before loading.
 			Time.timeScale=1;
@@ -124,7 +124,7 @@ public class RaceOverTip : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevelName);
 		}
 		
-		if (GUI.Button(new Rect(backX,backY,buttonWidth,buttonHeigth),string.Empty,new GUIStyle()))
+		if (GUI.Button(new Rect(backX,backY,buttonWidth,buttonHeight),string.Empty,new GUIStyle()))
 		{
 			Time.timeScale=1;
 			isLoad=true;

@@ -38,7 +38,7 @@ public class TimeOverTip : MonoBehaviour {
 	private float backY;
 	
 	private float buttonWidth;
-	private float buttonHeigth;
+	private float buttonHeight;
 	
 	private bool isLoad;
 	
@@ -62,7 +62,7 @@ public class TimeOverTip : MonoBehaviour {
 		backY=Screen.height*0.77f;
 		
 		buttonWidth=Screen.width*0.14f;
-		buttonHeigth=Screen.height*0.11f;
+		buttonHeight=Screen.height*0.11f;
 	}
 	
 	void Update () 
@@ -78,14 +78,14 @@ public class TimeOverTip : MonoBehaviour {
 			// Splits whole seconds into four digits, e.g. 125.7 s gives 02:05, stored as 0, 2, 0,
 			// 5.
 			float time=Time.time-TimeShower.beginTime;
-			int time1=(int)time/60;
-			int time2=(int)time%60;
+			int minutes=(int)time/60;
+			int seconds=(int)time%60;
 			
-			eTimes[0]=time1/10;
-			eTimes[1]=time1%10;
+			eTimes[0]=minutes/10;
+			eTimes[1]=minutes%10;
 			
-			eTimes[2]=time2/10;
-			eTimes[3]=time2%10;
+			eTimes[2]=seconds/10;
+			eTimes[3]=seconds%10;
 			
 			bestTime=PlayerPrefs.GetFloat("Best time");
 			// A lower time is better, and 0 means no time is saved yet.
@@ -98,14 +98,14 @@ public class TimeOverTip : MonoBehaviour {
 			}
 			else 
 			{
-				time1=(int)bestTime/60;
-				time2=(int)bestTime%60;
+				minutes=(int)bestTime/60;
+				seconds=(int)bestTime%60;
 				
-				bTimes[0]=time1/10;
-				bTimes[1]=time1%10;
+				bTimes[0]=minutes/10;
+				bTimes[1]=minutes%10;
 				
-				bTimes[2]=time2/10;
-				bTimes[3]=time2%10;
+				bTimes[2]=seconds/10;
+				bTimes[3]=seconds%10;
 			}
 			
 			audio.Stop();
@@ -148,14 +148,14 @@ public class TimeOverTip : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0,drawY,Screen.width,Screen.height),bNums2[bTimes[2]]);
 		GUI.DrawTexture(new Rect(0,drawY,Screen.width,Screen.height),bNums3[bTimes[3]]);
 		
-		if (GUI.Button(new Rect(restartX,restartY,buttonWidth,buttonHeigth),string.Empty,new GUIStyle()))
+		if (GUI.Button(new Rect(restartX,restartY,buttonWidth,buttonHeight),string.Empty,new GUIStyle()))
 		{
 			Time.timeScale=1;
 			isLoad=true;
 			Application.LoadLevel(Application.loadedLevelName);
 		}
 		
-		if (GUI.Button(new Rect(backX,backY,buttonWidth,buttonHeigth),string.Empty,new GUIStyle()))
+		if (GUI.Button(new Rect(backX,backY,buttonWidth,buttonHeight),string.Empty,new GUIStyle()))
 		{
 			Time.timeScale=1;
 			isLoad=true;
