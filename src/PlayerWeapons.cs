@@ -82,10 +82,9 @@ public class PlayerWeapons : MonoBehaviour {
 		if(Gamemanage.isitem) {
 if (Input.GetMouseButtonDown (1))
 			{
-			RaycastHit hitLeft = new RaycastHit();
-			Ray cameraRayLeft = new Ray();
+			RaycastHit hitLeft;
 			// The ray is cast 16 pixels left of and below the screen centre.
-			cameraRayLeft = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2 - 16, Screen.height / 2 - 16));
+			Ray cameraRayLeft = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2 - 16, Screen.height / 2 - 16));
 			if (Physics.Raycast(cameraRayLeft, out hitLeft))
 				{
 					print(hitLeft.collider.gameObject.tag);
@@ -93,45 +92,44 @@ if (Input.GetMouseButtonDown (1))
 					// Placement happens only when the collider hit is more than 15 units from the
 					// player's rigidbody. If nothing is hit, nothing is placed.
 					if(Vector3.Distance(hitLeft.transform.position,FPSWalkerComponent.rigidbody.transform.position)>15) {
-					float jia = 0.0f;
-					 Object sss;
-					sss = null;
-				if(v4.active) {sss = r4;jia = 15.0f;}
-				if(v5.active) {sss = r5;jia = 0.0f;}
-				if(v6.active) {sss = r6;jia = 0.0f;}
-				if(v7.active) {sss = r7;jia = 0.0f;}
-				if(v8.active) {sss = r8;jia = 0.0f;}
-				if(v9.active) {sss = r9;jia = 0.0f;}
-				if(v10.active) {sss = r10;jia = 0.0f;}
-				if(sss!=null) {
-						GameObject hahah = null;
+					float raise = 0.0f;
+					 Object prefab = null;
+				if(v4.active) {prefab = r4;raise = 15.0f;}
+				if(v5.active) {prefab = r5;raise = 0.0f;}
+				if(v6.active) {prefab = r6;raise = 0.0f;}
+				if(v7.active) {prefab = r7;raise = 0.0f;}
+				if(v8.active) {prefab = r8;raise = 0.0f;}
+				if(v9.active) {prefab = r9;raise = 0.0f;}
+				if(v10.active) {prefab = r10;raise = 0.0f;}
+				if(prefab!=null) {
+						GameObject placed = null;
 						// Camera pitch decides where the item spawns. Angles above 250 (looking
 						// up, since eulerAngles wraps 0–360) spawn it 15 units ahead and raised by
-						// jia. Angles from 50 to 250 (looking down) spawn it 16 below the player.
+						// raise. Angles from 50 to 250 (looking down) spawn it 16 below the player.
 						// Anything else spawns it 15 ahead at eye height.
 						if(Camera.main.transform.eulerAngles.x>250) {
-							Vector3 dd = FPSWalkerComponent.rigidbody.transform.TransformPoint(Vector3.forward * 15.0f);
-						hahah = (GameObject)Instantiate(sss,new Vector3(dd.x,dd.y+jia,dd.z),Quaternion.identity);
+							Vector3 spot = FPSWalkerComponent.rigidbody.transform.TransformPoint(Vector3.forward * 15.0f);
+						placed = (GameObject)Instantiate(prefab,new Vector3(spot.x,spot.y+raise,spot.z),Quaternion.identity);
 						}
 else if(Camera.main.transform.eulerAngles.x>50) {
-	Vector3 dd = FPSWalkerComponent.rigidbody.transform.position;
-							hahah = (GameObject)Instantiate(sss,new Vector3(dd.x,dd.y-16,dd.z),Quaternion.identity);
+	Vector3 spot = FPSWalkerComponent.rigidbody.transform.position;
+							placed = (GameObject)Instantiate(prefab,new Vector3(spot.x,spot.y-16,spot.z),Quaternion.identity);
 							}
 						else {
-						hahah = (GameObject)Instantiate(sss,FPSWalkerComponent.rigidbody.transform.TransformPoint(Vector3.forward * 15.0f),Quaternion.identity);
+						placed = (GameObject)Instantiate(prefab,FPSWalkerComponent.rigidbody.transform.TransformPoint(Vector3.forward * 15.0f),Quaternion.identity);
 					}
 						
-						if(hahah!=null) {
+						if(placed!=null) {
 						// Per-item height corrections are applied after spawning. For example, v6
 						// nets -10 + 5 = -5, v5 is -10, and v10 is -5.
 						if(v5.active||v6.active) {
-						hahah.transform.Translate(0,-10,0);
+						placed.transform.Translate(0,-10,0);
 					}
 					if(v6.active) {
-						hahah.transform.Translate(0,5,0);
+						placed.transform.Translate(0,5,0);
 					}
 					if(v10.active) {
-						hahah.transform.Translate(0,-5,0);
+						placed.transform.Translate(0,-5,0);
 					}
 						}
 				}
@@ -251,16 +249,16 @@ else if(Camera.main.transform.eulerAngles.x>50) {
 		// the form drives movement.
 		if(Gamemanage.isopencar) {
 			if(Gamemanage.changetypes==1) {
-				Gamemanage.myplayer.transform.position = new Vector3(carsobject.transform.position.x,carsobject.transform.position.y,carsobject.transform.position.z);
+				Gamemanage.myplayer.transform.position = carsobject.transform.position;
 			}
 			if(Gamemanage.changetypes==2) {
-				Gamemanage.myplayer.transform.position = new Vector3(laoshusobject.transform.position.x,laoshusobject.transform.position.y,laoshusobject.transform.position.z);
+				Gamemanage.myplayer.transform.position = laoshusobject.transform.position;
 			}
 			if(Gamemanage.changetypes==3) {
-				Gamemanage.myplayer.transform.position = new Vector3(kulouobject.transform.position.x,kulouobject.transform.position.y,kulouobject.transform.position.z);
+				Gamemanage.myplayer.transform.position = kulouobject.transform.position;
 			}
 			if(Gamemanage.changetypes==4) {
-				Gamemanage.myplayer.transform.position = new Vector3(qijirenobject.transform.position.x,qijirenobject.transform.position.y,qijirenobject.transform.position.z);
+				Gamemanage.myplayer.transform.position = qijirenobject.transform.position;
 			}
 		}
 		// While transformed, the rest of Update is skipped, so weapon switching, dropping and the
@@ -615,8 +613,7 @@ else if(Camera.main.transform.eulerAngles.x>50) {
 		
 		// The weapon root follows the camera in LateUpdate, after the camera has moved this frame,
 		// so the weapons do not lag behind it.
-		Vector3 camPos = new Vector3(mainCamTransform.position.x, mainCamTransform.position.y, mainCamTransform.position.z);
-		myTransform.position = camPos;
+		myTransform.position = mainCamTransform.position;
 		
 	}
 	
