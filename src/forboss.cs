@@ -25,8 +25,8 @@ public class forboss : MonoBehaviour
 	public GameObject skill4;
 	private int num=0;
 	private int level=1;
-	private int flagn=0;
-	private GameObject Basketball;
+	private int waveFrames=0;
+	private GameObject enemy;
 	public GameObject TempBasketBall;
 	public GameObject TempBasketBall2;
 	public GameObject TempBasketBall3;
@@ -37,8 +37,8 @@ public class forboss : MonoBehaviour
 	public GameObject TempBasketBall8;
 	public GameObject TempBasketBall9;
 	public GameObject TempBasketBall10;
-	System.Collections.ArrayList s = new System.Collections.ArrayList();
-	private int winflag=0;
+	System.Collections.ArrayList enemyPrefabs = new System.Collections.ArrayList();
+	private int winFrames=0;
 	public GameObject wincti;
 	// Use this for initialization
 	void Start ()
@@ -49,23 +49,22 @@ public class forboss : MonoBehaviour
 		if(Gamemanage.bosslevel<=7){
 			player.showbosstitle();
 			}
-		// addEnemy2 picks an index with Random.Range(0,10), which gives 0 to 9. This list must
-		// therefore hold exactly ten entries.
-		s.Add(TempBasketBall);
-		s.Add(TempBasketBall2); 
-		s.Add(TempBasketBall3);
-		s.Add(TempBasketBall4);
-		s.Add(TempBasketBall5);
-		s.Add(TempBasketBall6);
-		s.Add(TempBasketBall7);
-		s.Add(TempBasketBall8);	
-		s.Add(TempBasketBall9);	
-		s.Add(TempBasketBall10);	
+		// addEnemy2 picks any of these ten.
+		enemyPrefabs.Add(TempBasketBall);
+		enemyPrefabs.Add(TempBasketBall2); 
+		enemyPrefabs.Add(TempBasketBall3);
+		enemyPrefabs.Add(TempBasketBall4);
+		enemyPrefabs.Add(TempBasketBall5);
+		enemyPrefabs.Add(TempBasketBall6);
+		enemyPrefabs.Add(TempBasketBall7);
+		enemyPrefabs.Add(TempBasketBall8);	
+		enemyPrefabs.Add(TempBasketBall9);	
+		enemyPrefabs.Add(TempBasketBall10);	
 	}
 	
 	/// <summary>
 	/// Runs on every activation, and in Unity before the first Start. It uses the TempBasketBall
-	/// fields directly, not the list s, which may still be empty.
+	/// fields directly, not the list enemyPrefabs, which may still be empty.
 	/// </summary>
 	void OnEnable()
 	{
@@ -107,7 +106,7 @@ public class forboss : MonoBehaviour
 	void addEnemy2()
 	{
 		if (num < level) {
-			Basketball=Instantiate ((GameObject)s[(Random.Range (0, 10))], new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+			enemy=Instantiate ((GameObject)enemyPrefabs[Random.Range (0, enemyPrefabs.Count)], new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 			// k runs from 1 to 29 because the upper bound is exclusive. Below level 6, rolls 1 to
 			// 4 become 15, so early enemies get at most bossskill01.
 			int k=Random.Range(1,30);
@@ -117,31 +116,31 @@ public class forboss : MonoBehaviour
 			// The thresholds stack. At level 6 and up, k=2 gets bossskill01, bossskill04,
 			// bossskill and bossskill03, and k=3 gets 01, 04, 03 and 02. Each GetComponent check
 			// skips a skill the prefab already carries.
-			if(k<16 && !Basketball.GetComponent<bossskill01>()){
-				Basketball.AddComponent<bossskill01>();
-				Basketball.GetComponent<bossskill01>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
-				Basketball.GetComponent<bossskill01>().chuansongmen=skill1;
+			if(k<16 && !enemy.GetComponent<bossskill01>()){
+				enemy.AddComponent<bossskill01>();
+				enemy.GetComponent<bossskill01>().gameanimin=enemy.GetComponentInChildren<Animation>();	
+				enemy.GetComponent<bossskill01>().chuansongmen=skill1;
 			}
-			if(k<10 && !Basketball.GetComponent<bossskill04>()){
-				Basketball.AddComponent<bossskill04>();
-				Basketball.GetComponent<bossskill04>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
-				Basketball.GetComponent<bossskill04>().bomb=skill4;
+			if(k<10 && !enemy.GetComponent<bossskill04>()){
+				enemy.AddComponent<bossskill04>();
+				enemy.GetComponent<bossskill04>().gameanimin=enemy.GetComponentInChildren<Animation>();	
+				enemy.GetComponent<bossskill04>().bomb=skill4;
 			}
 			
-			if(k==2 && !Basketball.GetComponent<bossskill>()){
-				Basketball.AddComponent<bossskill>();
-				Basketball.GetComponent<bossskill>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
-				Basketball.GetComponent<bossskill>().bomb=bomb;
+			if(k==2 && !enemy.GetComponent<bossskill>()){
+				enemy.AddComponent<bossskill>();
+				enemy.GetComponent<bossskill>().gameanimin=enemy.GetComponentInChildren<Animation>();	
+				enemy.GetComponent<bossskill>().bomb=bomb;
 			}
-			if(k<4 && !Basketball.GetComponent<bossskill03>()){
-				Basketball.AddComponent<bossskill03>();
-				Basketball.GetComponent<bossskill03>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
-				Basketball.GetComponent<bossskill03>().bomb=skill3;
+			if(k<4 && !enemy.GetComponent<bossskill03>()){
+				enemy.AddComponent<bossskill03>();
+				enemy.GetComponent<bossskill03>().gameanimin=enemy.GetComponentInChildren<Animation>();	
+				enemy.GetComponent<bossskill03>().bomb=skill3;
 			}
-			if(k==3 && !Basketball.GetComponent<bossskill02>()){
-				Basketball.AddComponent<bossskill02>();
-				Basketball.GetComponent<bossskill02>().gameanimin=Basketball.GetComponentInChildren<Animation>();	
-				Basketball.GetComponent<bossskill02>().bomb=skill2;
+			if(k==3 && !enemy.GetComponent<bossskill02>()){
+				enemy.AddComponent<bossskill02>();
+				enemy.GetComponent<bossskill02>().gameanimin=enemy.GetComponentInChildren<Animation>();	
+				enemy.GetComponent<bossskill02>().bomb=skill2;
 			}
 			num++;
 		}
@@ -152,10 +151,10 @@ public class forboss : MonoBehaviour
 	/// </summary>
 	void checkpass()
 	{
-		// flagn counts Update calls, e.g. at level 2 the timeout comes after 600 frames.
-		flagn++;
-		if(flagn>=300*level){
-			flagn=0;
+		// waveFrames counts Update calls, e.g. at level 2 the timeout comes after 600 frames.
+		waveFrames++;
+		if(waveFrames>=300*level){
+			waveFrames=0;
 			Gamemanage.killnumforhell=0;
 			num=0;
 			level++;
@@ -179,69 +178,68 @@ public class forboss : MonoBehaviour
 	/// </summary>
 	void addEnemy()
 	{	
-		FPSPlayer player=playerObj.GetComponent<FPSPlayer>();
 		if (Gamemanage.bosslevel == 7) {
 						if (Random.Range (0, 5) > 2)
-								Basketball = Instantiate(TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 								else
-								Basketball = Instantiate(TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 						if (Random.Range (0, 5) > 2)
-								Basketball = Instantiate(TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 						if (Random.Range (0, 5) < 2)
-								Basketball = Instantiate(TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 						if (Random.Range (0, 10) < 2)
-								Basketball = Instantiate(TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 						if (Random.Range (0, 10) < 2)
-								Basketball = Instantiate(TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+								enemy = Instantiate(TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				
 				} else {
 			if (Gamemanage.bosslevel == 1) {
 				if (Random.Range (0, 5) > 2)
-					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				else
-					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 			}
 			if (Gamemanage.bosslevel == 2) {
 							if (Random.Range (0, 5) > 2)
-									Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+									enemy = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 							else
-									Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+									enemy = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 							// A 1-in-10 extra spawn, placed 25 above the player instead of 10.
 							if (Random.Range (0, 10) == 5) {
-									Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 25.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+									enemy = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 25.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 							}
 						}
 			if (Gamemanage.bosslevel == 3) {
 							if (Random.Range (0, 5) > 2)
-									Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+									enemy = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 							if (Random.Range (0, 5) < 2)
-									Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 15.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+									enemy = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 15.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 						}
 			if (Gamemanage.bosslevel == 4) {
 				if (Random.Range (0, 5) > 2)
-					Basketball = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 5) < 2)
-					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 10) < 2)
-					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 			}
 			if (Gamemanage.bosslevel == 5) {
 				if (Random.Range (0, 5) > 2)
-					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 5) < 2)
-					Basketball = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 10) < 2)
-					Basketball = Instantiate (TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall5, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 			}
 			if (Gamemanage.bosslevel == 6) {
 				if (Random.Range (0, 5) > 2)
-					Basketball = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall2, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 5) < 2)
-					Basketball = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall3, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 20) < 2)
-					Basketball = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall4, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 				if (Random.Range (0, 20) < 2)
-					Basketball = Instantiate (TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
+					enemy = Instantiate (TempBasketBall6, new Vector3 (playerObj1.transform.position.x + Random.Range (-120.0f, 120.0f), playerObj1.transform.position.y + 10.0f, playerObj1.transform.position.z + Random.Range (-120.0f, 120.0f)), Quaternion.identity) as GameObject;
 			}
 			
 		}
@@ -253,9 +251,9 @@ public class forboss : MonoBehaviour
 	{
 		if (Gamemanage.showwinds) {
 			// Waits 51 frames after the win flag before showing the win panel and pausing.
-			winflag++;
-			if(winflag>50){
-				winflag=0;
+			winFrames++;
+			if(winFrames>50){
+				winFrames=0;
 				Gamemanage.showwinds=false;
 				wincti.SetActive(true);
 				Time.timeScale=0;

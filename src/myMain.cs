@@ -31,38 +31,37 @@ public class myMain : MonoBehaviour
 	public GameObject boss3;
 	public GameObject boss4;
 	
-	private GameObject Basketball;
+	private GameObject enemy;
 	private int timer=0,enemyNum;
 	private int daytimer=1,maxTimer=15,chuguaitimer;
 	public GameObject playerObj;
 	public GameObject sunxixi;
 	/// <summary>
-	/// s holds the ten spawnable enemy prefabs and s2 the four boss objects used as spawn anchors;
-	/// both are filled in Start, so they are empty before it runs.
+	/// enemyPrefabs holds the ten spawnable enemy prefabs and bossAnchors the four boss objects used
+	/// as spawn anchors; both are filled in Start, so they are empty before it runs.
 	/// </summary>
-	private ArrayList s = new ArrayList();
-	private ArrayList s2 = new ArrayList();
+	private ArrayList enemyPrefabs = new ArrayList();
+	private ArrayList bossAnchors = new ArrayList();
 	private int num;
 	
 	void Start ()
 	{
-		// Order matters: addEnemy2 picks from indices 0 to 9, so the list must hold at least ten
-		// entries and s2 at least four.
-		s.Add(TempBasketBall);
-		s.Add(TempBasketBall2);
-		s.Add(TempBasketBall3);
-		s.Add(TempBasketBall4);
-		s.Add(TempBasketBall5);
-		s.Add(TempBasketBall6);
-		s.Add(jingyingTempBasket1);
-		s.Add(jingyingTempBasket2);
-		s.Add(jingyingTempBasket3);
-		s.Add(jingyingTempBasket4);
+		// addEnemy2 picks any entry of either list.
+		enemyPrefabs.Add(TempBasketBall);
+		enemyPrefabs.Add(TempBasketBall2);
+		enemyPrefabs.Add(TempBasketBall3);
+		enemyPrefabs.Add(TempBasketBall4);
+		enemyPrefabs.Add(TempBasketBall5);
+		enemyPrefabs.Add(TempBasketBall6);
+		enemyPrefabs.Add(jingyingTempBasket1);
+		enemyPrefabs.Add(jingyingTempBasket2);
+		enemyPrefabs.Add(jingyingTempBasket3);
+		enemyPrefabs.Add(jingyingTempBasket4);
 		
-		s2.Add(boss1);
-		s2.Add(boss2);
-		s2.Add(boss3);
-		s2.Add(boss4);
+		bossAnchors.Add(boss1);
+		bossAnchors.Add(boss2);
+		bossAnchors.Add(boss3);
+		bossAnchors.Add(boss4);
 	}
 
 	/// <summary>
@@ -73,8 +72,8 @@ public class myMain : MonoBehaviour
 		if(num<Gamemanage.bosslevelpass){
 			// Each coordinate draws its own random boss, so x, y and z may come from different
 			// anchors; x and z get up to 20 units of spread and y sits 10 above.
-			Basketball = Instantiate((GameObject)s[UnityEngine.Random.Range(0,10)], new Vector3((s2[UnityEngine.Random.Range(0,4)] as GameObject).transform.position.x+UnityEngine.Random.Range(-20f,20f), 
-            (s2[UnityEngine.Random.Range(0,4)] as GameObject).transform.position.y + 10, (s2[UnityEngine.Random.Range(0,4)] as GameObject).transform.position.z+UnityEngine.Random.Range(-20f,20f)), Quaternion.identity) as GameObject;
+			enemy = Instantiate((GameObject)enemyPrefabs[UnityEngine.Random.Range(0,enemyPrefabs.Count)], new Vector3((bossAnchors[UnityEngine.Random.Range(0,bossAnchors.Count)] as GameObject).transform.position.x+UnityEngine.Random.Range(-20f,20f), 
+            (bossAnchors[UnityEngine.Random.Range(0,bossAnchors.Count)] as GameObject).transform.position.y + 10, (bossAnchors[UnityEngine.Random.Range(0,bossAnchors.Count)] as GameObject).transform.position.z+UnityEngine.Random.Range(-20f,20f)), Quaternion.identity) as GameObject;
 			num++;
 		}
 	}
@@ -164,7 +163,7 @@ public class myMain : MonoBehaviour
 	/// prefabs, not the jingying ones.
 	/// </summary>
 	void createFoe(){
-		FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
+		FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
 		// Above level 6 the enemyNum cap is not checked, so every call spawns a wave.
 		if(Gamemanage.level>6){
 			// Range(0,5) returns 0 to 4, so >2 is true two times in five; <2 in the later checks
@@ -173,63 +172,63 @@ public class myMain : MonoBehaviour
 				{
 		            // This branch places regular enemies at the player's x and z with a fixed height
 		            // of 8.67.
-		            Basketball = Instantiate(TempBasketBall,
-		                new Vector3(targetObj.transform.position.x,
+		            enemy = Instantiate(TempBasketBall,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}else{
-						Basketball = Instantiate(TempBasketBall2,
-		                new Vector3(targetObj.transform.position.x,
+						enemy = Instantiate(TempBasketBall2,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,5)>2){
-						Basketball = Instantiate(TempBasketBall3,
-		                new Vector3(targetObj.transform.position.x,
+						enemy = Instantiate(TempBasketBall3,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,5)<2){
-						Basketball = Instantiate(TempBasketBall4,
-		                new Vector3(targetObj.transform.position.x,
+						enemy = Instantiate(TempBasketBall4,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					// Range(0,10)<2 gives a one-in-five chance.
 					if(UnityEngine.Random.Range(0,10)<2){
-						Basketball = Instantiate(TempBasketBall5,
-		                new Vector3(targetObj.transform.position.x,
+						enemy = Instantiate(TempBasketBall5,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					if(UnityEngine.Random.Range(0,10)<2){
-						Basketball = Instantiate(TempBasketBall6,
-		                new Vector3(targetObj.transform.position.x,
+						enemy = Instantiate(TempBasketBall6,
+		                new Vector3(player.transform.position.x,
 		                8.67f,
-		                targetObj.transform.position.z), Quaternion.identity) as GameObject;
+		                player.transform.position.z), Quaternion.identity) as GameObject;
 					enemyNum++;
 					}
 					// Each ==N check on Range(0,10) is a separate one-in-ten roll, so several
 					// jingying spawns can land in one wave.
 					if(UnityEngine.Random.Range(0,10)==4){
-						Basketball = Instantiate(jingyingTempBasket1,
+						enemy = Instantiate(jingyingTempBasket1,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					}
 					if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket2,
+						enemy = Instantiate(jingyingTempBasket2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					}
 					if(UnityEngine.Random.Range(0,10)==6){
-						Basketball = Instantiate(jingyingTempBasket3,
+						enemy = Instantiate(jingyingTempBasket3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -239,7 +238,7 @@ public class myMain : MonoBehaviour
 			// level 3; jingying spawns are not counted and so are not capped.
 			if(enemyNum<Gamemanage.level*20){
 			if(Gamemanage.level==1){
-				Basketball = Instantiate(TempBasketBall,
+				enemy = Instantiate(TempBasketBall,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -247,20 +246,20 @@ public class myMain : MonoBehaviour
 				}
 				if(Gamemanage.level==2){
 			    if(UnityEngine.Random.Range(0,5)>2){
-				Basketball = Instantiate(TempBasketBall,
+				enemy = Instantiate(TempBasketBall,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}else{
-					Basketball = Instantiate(TempBasketBall2,
+					enemy = Instantiate(TempBasketBall2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket1,
+						enemy = Instantiate(jingyingTempBasket1,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -268,21 +267,21 @@ public class myMain : MonoBehaviour
 				}
 					if(Gamemanage.level==3){
 				if(UnityEngine.Random.Range(0,5)>2){
-				Basketball = Instantiate(TempBasketBall,
+				enemy = Instantiate(TempBasketBall,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,5)<2){
-					Basketball = Instantiate(TempBasketBall2,
+					enemy = Instantiate(TempBasketBall2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+15,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket2,
+						enemy = Instantiate(jingyingTempBasket2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -290,28 +289,28 @@ public class myMain : MonoBehaviour
 				}
 					if(Gamemanage.level==4){
 					if(UnityEngine.Random.Range(0,5)>2){
-				Basketball = Instantiate(TempBasketBall,
+				enemy = Instantiate(TempBasketBall,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,5)<2){
-					Basketball = Instantiate(TempBasketBall2,
+					enemy = Instantiate(TempBasketBall2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)<2){
-					Basketball = Instantiate(TempBasketBall3,
+					enemy = Instantiate(TempBasketBall3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket3,
+						enemy = Instantiate(jingyingTempBasket3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -319,28 +318,28 @@ public class myMain : MonoBehaviour
 				}
 				if(Gamemanage.level==5){
 				if(UnityEngine.Random.Range(0,5)>2){
-				Basketball = Instantiate(TempBasketBall3,
+				enemy = Instantiate(TempBasketBall3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,5)<2){
-					Basketball = Instantiate(TempBasketBall4,
+					enemy = Instantiate(TempBasketBall4,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)<2){
-					Basketball = Instantiate(TempBasketBall5,
+					enemy = Instantiate(TempBasketBall5,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket4,
+						enemy = Instantiate(jingyingTempBasket4,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -348,14 +347,14 @@ public class myMain : MonoBehaviour
 				}
 				if(Gamemanage.level==6){
 					if(UnityEngine.Random.Range(0,5)>2){
-				Basketball = Instantiate(TempBasketBall2,
+				enemy = Instantiate(TempBasketBall2,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,5)<2){
-					Basketball = Instantiate(TempBasketBall3,
+					enemy = Instantiate(TempBasketBall3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -363,27 +362,27 @@ public class myMain : MonoBehaviour
 				}
 				// Range(0,20)<2 is a one-in-ten chance.
 				if(UnityEngine.Random.Range(0,20)<2){
-					Basketball = Instantiate(TempBasketBall4,
+					enemy = Instantiate(TempBasketBall4,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,20)<2){
-					Basketball = Instantiate(TempBasketBall6,
+					enemy = Instantiate(TempBasketBall6,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+10,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					enemyNum++;
 				}
 				if(UnityEngine.Random.Range(0,10)==5){
-						Basketball = Instantiate(jingyingTempBasket4,
+						enemy = Instantiate(jingyingTempBasket4,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
 					}
 					if(UnityEngine.Random.Range(0,10)==6){
-						Basketball = Instantiate(jingyingTempBasket3,
+						enemy = Instantiate(jingyingTempBasket3,
 		                new Vector3(playerObj.transform.position.x+UnityEngine.Random.Range(-120f,120f),
 		                playerObj.transform.position.y+25,
 		                playerObj.transform.position.z+UnityEngine.Random.Range(-120f,120f)), Quaternion.identity) as GameObject;
@@ -400,38 +399,38 @@ public class myMain : MonoBehaviour
 	void checkpass(){
 		if(Gamemanage.level<7){
 			if(Gamemanage.enemykill==2){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.passlev();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.passlev();
 				Gamemanage.enemykill=3;
 			}
 			if(Gamemanage.enemykill==4){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killthree();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killthree();
 				Gamemanage.enemykill=5;
 			}
 			if(Gamemanage.enemykill==6){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killfour();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killfour();
 				Gamemanage.enemykill=7;
 			}
 			if(Gamemanage.enemykill==8){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killfive();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killfive();
 				Gamemanage.enemykill=9;
 			}
 			if(Gamemanage.enemykill==10){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killsiven();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killsiven();
 				Gamemanage.enemykill=11;
 			}
 			if(Gamemanage.enemykill==12){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killeight();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killeight();
 				Gamemanage.enemykill=13;
 			}
 			if(Gamemanage.enemykill==14){
-				FPSPlayer targetObj = playerObj.GetComponent<FPSPlayer>();
-				targetObj.killhaha();
+				FPSPlayer player = playerObj.GetComponent<FPSPlayer>();
+				player.killhaha();
 				Gamemanage.enemykill=0;
 			}
 		}
