@@ -12,11 +12,11 @@ public class checkdie : MonoBehaviour
 	public UISlider myslider;
 	private GameObject playerObj;
 	private FPSPlayer FPSPlayerComponent;
-    private float _damage1;
-    private float _damagex;
+    private float _health;
+    private float _maxHealth;
 	public int enemyid;
 	public Transform weizhi;
-	private string modai = "圣物";
+	private string monsterName = "圣物";
 
 
 	void Start()
@@ -35,206 +35,206 @@ public class checkdie : MonoBehaviour
 	/// <summary>
 	/// An id with no match leaves the base name empty, so only prefixes (if any) are shown.
 	/// </summary>
-	public void setmonstername(int s)
+	public void setmonstername(int id)
 	{
-		this.modai = string.Empty;
-		if (s == 0)
+		this.monsterName = string.Empty;
+		if (id == 0)
 		{
-			this.modai = "圣物";
+			this.monsterName = "圣物";
 		}
-		if (s == 20)
+		if (id == 20)
 		{
-			this.modai = "女巫";
+			this.monsterName = "女巫";
 		}
-		if (s == 21)
+		if (id == 21)
 		{
-			this.modai = "屠夫";
+			this.monsterName = "屠夫";
 		}
-		if (s == 22)
+		if (id == 22)
 		{
-			this.modai = "绿色僵尸";
+			this.monsterName = "绿色僵尸";
 		}
-		if (s == 23)
+		if (id == 23)
 		{
-			this.modai = "白色宝贝";
+			this.monsterName = "白色宝贝";
 		}
-		if (s == 24)
+		if (id == 24)
 		{
-			this.modai = "恶魔伙夫";
+			this.monsterName = "恶魔伙夫";
 		}
-		if (s == 25)
+		if (id == 25)
 		{
-			this.modai = "石头人领主";
+			this.monsterName = "石头人领主";
 		}
-		if (s == 26)
+		if (id == 26)
 		{
-			this.modai = "红色僵尸";
+			this.monsterName = "红色僵尸";
 		}
-		if (s == 27)
+		if (id == 27)
 		{
-			this.modai = "鹰眼雇佣兵";
+			this.monsterName = "鹰眼雇佣兵";
 		}
-		if (s == 31)
+		if (id == 31)
 		{
-			this.modai = "屠夫酋长";
+			this.monsterName = "屠夫酋长";
 		}
-		if (s == 32)
+		if (id == 32)
 		{
-			this.modai = "绿皮僵尸王";
+			this.monsterName = "绿皮僵尸王";
 		}
-		if (s == 33)
+		if (id == 33)
 		{
-			this.modai = "深渊领主";
+			this.monsterName = "深渊领主";
 		}
-		if (s == 34)
+		if (id == 34)
 		{
-			this.modai = "骷髅兵";
+			this.monsterName = "骷髅兵";
 		}
-		if (s == 35)
+		if (id == 35)
 		{
-			this.modai = "老鼠";
+			this.monsterName = "老鼠";
 		}
-		if (s == 36)
+		if (id == 36)
 		{
-			this.modai = "食人鱼";
+			this.monsterName = "食人鱼";
 		}
-		if (s == 37)
+		if (id == 37)
 		{
-			this.modai = "黑蛇";
+			this.monsterName = "黑蛇";
 		}
-		if (s == 40)
+		if (id == 40)
 		{
-			this.modai = "混沌之神";
+			this.monsterName = "混沌之神";
 		}
-		if (s == 41)
+		if (id == 41)
 		{
-			this.modai = "X星人";
+			this.monsterName = "X星人";
 		}
-		if (s == 11)
+		if (id == 11)
 		{
-			this.modai = "深渊领主";
+			this.monsterName = "深渊领主";
 		}
-		if (s == 12)
+		if (id == 12)
 		{
-			this.modai = "拉诺斯";
+			this.monsterName = "拉诺斯";
 		}
-		if (s == 13)
+		if (id == 13)
 		{
-			this.modai = "阿佛洛";
+			this.monsterName = "阿佛洛";
 		}
-		if (s == 14)
+		if (id == 14)
 		{
-			this.modai = "黑夜之怒";
+			this.monsterName = "黑夜之怒";
 		}
-		if (s == 15)
+		if (id == 15)
 		{
-			this.modai = "混沌之神";
+			this.monsterName = "混沌之神";
 		}
-		if (s == 16)
+		if (id == 16)
 		{
-			this.modai = "机器人V号";
+			this.monsterName = "机器人V号";
 		}
-		if (s == 1)
+		if (id == 1)
 		{
-			this.modai = "巨人步兵长";
+			this.monsterName = "巨人步兵长";
 		}
-		if (s == 2)
+		if (id == 2)
 		{
-			this.modai = "机器人";
+			this.monsterName = "机器人";
 		}
-		if (s == 3)
+		if (id == 3)
 		{
-			this.modai = "直升飞机";
+			this.monsterName = "直升飞机";
 		}
-		if (s == 4)
+		if (id == 4)
 		{
-			this.modai = "女匪";
+			this.monsterName = "女匪";
 		}
-		if (s == 5)
+		if (id == 5)
 		{
-			this.modai = "蜥蜴";
+			this.monsterName = "蜥蜴";
 		}
-		if (s == 6)
+		if (id == 6)
 		{
-			this.modai = "精英巨人";
+			this.monsterName = "精英巨人";
 		}
-		if (s == 7)
+		if (id == 7)
 		{
-			this.modai = "精英机器人";
+			this.monsterName = "精英机器人";
 		}
-		if (s == 8)
+		if (id == 8)
 		{
-			this.modai = "精英直升飞机";
+			this.monsterName = "精英直升飞机";
 		}
-		if (s == 9)
+		if (id == 9)
 		{
-			this.modai = "精英女匪";
+			this.monsterName = "精英女匪";
 		}
-		if (s == 10)
+		if (id == 10)
 		{
-			this.modai = "精英蜥蜴";
+			this.monsterName = "精英蜥蜴";
 		}
 		// Prefixes are prepended in this order, so the last matching skill ends up leftmost.
 		if (this.gameObject.GetComponent<bossskill04>() != null)
 		{
-			this.modai = "<漩涡> " + this.modai;
+			this.monsterName = "<漩涡> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill>() != null)
 		{
-			this.modai = "<火药> " + this.modai;
+			this.monsterName = "<火药> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<jiqirenboss>() != null)
 		{
-			this.modai = "<火药> " + this.modai;
+			this.monsterName = "<火药> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill01>() != null)
 		{
-			this.modai = "<传送> " + this.modai;
+			this.monsterName = "<传送> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill02>() != null)
 		{
-			this.modai = "<星爆> " + this.modai;
+			this.monsterName = "<星爆> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill03>() != null)
 		{
-			this.modai = "<召唤> " + this.modai;
+			this.monsterName = "<召唤> " + this.monsterName;
 		}
 		if (this.mylabel != null)
 		{
-			this.mylabel.text = this.modai;
+			this.mylabel.text = this.monsterName;
 		}
 	}
 
 
-	public void damagejihui(float s)
+	public void damagejihui(float amount)
 	{
-		this.FPSPlayerComponent.showjihuimc(s);
+		this.FPSPlayerComponent.showjihuimc(amount);
 	}
 
 
-	public void Apply1(int s)
+	public void Apply1(int id)
 	{
-		if (s == 6 || s == 11)
+		if (id == 6 || id == 11)
 		{
 			this.FPSPlayerComponent.showwintextmc();
 		}
-		if (s == 7 || s == 12)
+		if (id == 7 || id == 12)
 		{
 			this.FPSPlayerComponent.showwingongji();
 		}
-		if (s == 8 || s == 13)
+		if (id == 8 || id == 13)
 		{
 			this.FPSPlayerComponent.showwintiaoyue();
 		}
-		if (s == 9 || s == 14)
+		if (id == 9 || id == 14)
 		{
 			this.FPSPlayerComponent.showwinduobi();
 		}
-		if (s == 10 || s == 15)
+		if (id == 10 || id == 15)
 		{
 			this.FPSPlayerComponent.showwinsdu();
 		}
-		if (s == 0)
+		if (id == 0)
 		{
 			if (this.yaobao != null)
 			{
@@ -253,7 +253,7 @@ public class checkdie : MonoBehaviour
 		}
 		// Id 41 has already moved yaobao in the branch above. Here it also spawns a copy at a
 		// fixed height of 50.
-		if (s == 41)
+		if (id == 41)
 		{
 			UnityEngine.Object.Instantiate(this.yaobao, new Vector3(this.weizhi.position.x, 50f, this.weizhi.position.z), this.weizhi.rotation);
 			if (Gamemanage.bosslevelpass == 3)
@@ -269,7 +269,7 @@ public class checkdie : MonoBehaviour
 		}
 		// Quest items drop only while JianshiQuest is at the matching stage. Other kills still
 		// count below.
-		if (s == 20 || s == 21 || s == 22 || s == 23 || s == 26 || s == 32)
+		if (id == 20 || id == 21 || id == 22 || id == 23 || id == 26 || id == 32)
 		{
 			if (Gamemanage.JianshiQuest == 1)
 			{
@@ -277,7 +277,7 @@ public class checkdie : MonoBehaviour
 				this.FPSPlayerComponent.showwuping("获得一个僵尸粉");
 			}
 		}
-		if (s == 5 || s == 10)
+		if (id == 5 || id == 10)
 		{
 			if (Gamemanage.JianshiQuest == 2)
 			{
@@ -285,22 +285,22 @@ public class checkdie : MonoBehaviour
 				this.FPSPlayerComponent.showwuping("获得一个蜥蜴尾巴");
 			}
 		}
-		if (s == 34 && Gamemanage.JianshiQuest == 3)
+		if (id == 34 && Gamemanage.JianshiQuest == 3)
 		{
 			Gamemanage.gutou++;
 			this.FPSPlayerComponent.showwuping("获得一个骨头");
 		}
-		if (s == 36 && Gamemanage.JianshiQuest == 4)
+		if (id == 36 && Gamemanage.JianshiQuest == 4)
 		{
 			Gamemanage.yuyan++;
 			this.FPSPlayerComponent.showwuping("获得一个鱼眼");
 		}
-		if (s == 35 && Gamemanage.JianshiQuest == 5)
+		if (id == 35 && Gamemanage.JianshiQuest == 5)
 		{
 			Gamemanage.weiba++;
 			this.FPSPlayerComponent.showwuping("获得一个老鼠尾巴");
 		}
-		if (s == 16 || s == 2)
+		if (id == 16 || id == 2)
 		{
 			if (Gamemanage.JianshiQuest == 6)
 			{
@@ -322,194 +322,194 @@ public class checkdie : MonoBehaviour
 		Gamemanage.savedata();
 	}
 
-	public void killboss(int s)
+	public void killboss(int id)
 	{
 	}
 
-	public void damageEnmey(float s)
+	public void damageEnmey(float health)
 	{
-		this._damage1 = s;
+		this._health = health;
 	}
 
-	public void EnmeyBlood(float s)
+	public void EnmeyBlood(float maxHealth)
 	{
-		this._damagex = s;
+		this._maxHealth = maxHealth;
 	}
 
 	/// <summary>
 	/// The float id is compared exactly, so a fractional value matches no name.
 	/// </summary>
-	public void Enmeytype(float s)
+	public void Enmeytype(float id)
 	{
-		this.modai = string.Empty;
-		if (s == 0f)
+		this.monsterName = string.Empty;
+		if (id == 0f)
 		{
-			this.modai = "圣物";
+			this.monsterName = "圣物";
 		}
-		if (s == 20f)
+		if (id == 20f)
 		{
-			this.modai = "女巫";
+			this.monsterName = "女巫";
 		}
-		if (s == 21f)
+		if (id == 21f)
 		{
-			this.modai = "屠夫";
+			this.monsterName = "屠夫";
 		}
-		if (s == 22f)
+		if (id == 22f)
 		{
-			this.modai = "绿色僵尸";
+			this.monsterName = "绿色僵尸";
 		}
-		if (s == 23f)
+		if (id == 23f)
 		{
-			this.modai = "白色宝贝";
+			this.monsterName = "白色宝贝";
 		}
-		if (s == 24f)
+		if (id == 24f)
 		{
-			this.modai = "恶魔伙夫";
+			this.monsterName = "恶魔伙夫";
 		}
-		if (s == 25f)
+		if (id == 25f)
 		{
-			this.modai = "石头人领主";
+			this.monsterName = "石头人领主";
 		}
-		if (s == 26f)
+		if (id == 26f)
 		{
-			this.modai = "红色僵尸";
+			this.monsterName = "红色僵尸";
 		}
-		if (s == 27f)
+		if (id == 27f)
 		{
-			this.modai = "鹰眼雇佣兵";
+			this.monsterName = "鹰眼雇佣兵";
 		}
-		if (s == 31f)
+		if (id == 31f)
 		{
-			this.modai = "屠夫酋长";
+			this.monsterName = "屠夫酋长";
 		}
-		if (s == 32f)
+		if (id == 32f)
 		{
-			this.modai = "绿皮僵尸王";
+			this.monsterName = "绿皮僵尸王";
 		}
-		if (s == 33f)
+		if (id == 33f)
 		{
-			this.modai = "深渊领主";
+			this.monsterName = "深渊领主";
 		}
-		if (s == 34f)
+		if (id == 34f)
 		{
-			this.modai = "骷髅兵";
+			this.monsterName = "骷髅兵";
 		}
-		if (s == 35f)
+		if (id == 35f)
 		{
-			this.modai = "老鼠";
+			this.monsterName = "老鼠";
 		}
-		if (s == 36f)
+		if (id == 36f)
 		{
-			this.modai = "食人鱼";
+			this.monsterName = "食人鱼";
 		}
-		if (s == 37f)
+		if (id == 37f)
 		{
-			this.modai = "黑蛇";
+			this.monsterName = "黑蛇";
 		}
-		if (s == 40f)
+		if (id == 40f)
 		{
-			this.modai = "混沌之神";
+			this.monsterName = "混沌之神";
 		}
-		if (s == 41f)
+		if (id == 41f)
 		{
-			this.modai = "X星人";
+			this.monsterName = "X星人";
 		}
-		if (s == 11f)
+		if (id == 11f)
 		{
-			this.modai = "深渊领主";
+			this.monsterName = "深渊领主";
 		}
-		if (s == 12f)
+		if (id == 12f)
 		{
-			this.modai = "拉诺斯";
+			this.monsterName = "拉诺斯";
 		}
-		if (s == 13f)
+		if (id == 13f)
 		{
-			this.modai = "阿佛洛";
+			this.monsterName = "阿佛洛";
 		}
-		if (s == 14f)
+		if (id == 14f)
 		{
-			this.modai = "黑夜之怒";
+			this.monsterName = "黑夜之怒";
 		}
-		if (s == 15f)
+		if (id == 15f)
 		{
-			this.modai = "混沌之神";
+			this.monsterName = "混沌之神";
 		}
-		if (s == 16f)
+		if (id == 16f)
 		{
-			this.modai = "机器人V号";
+			this.monsterName = "机器人V号";
 		}
-		if (s == 1f)
+		if (id == 1f)
 		{
-			this.modai = "巨人步兵长";
+			this.monsterName = "巨人步兵长";
 		}
-		if (s == 2f)
+		if (id == 2f)
 		{
-			this.modai = "机器人";
+			this.monsterName = "机器人";
 		}
-		if (s == 3f)
+		if (id == 3f)
 		{
-			this.modai = "直升飞机";
+			this.monsterName = "直升飞机";
 		}
-		if (s == 4f)
+		if (id == 4f)
 		{
-			this.modai = "女匪";
+			this.monsterName = "女匪";
 		}
-		if (s == 5f)
+		if (id == 5f)
 		{
-			this.modai = "蜥蜴";
+			this.monsterName = "蜥蜴";
 		}
-		if (s == 6f)
+		if (id == 6f)
 		{
-			this.modai = "精英巨人";
+			this.monsterName = "精英巨人";
 		}
-		if (s == 7f)
+		if (id == 7f)
 		{
-			this.modai = "精英机器人";
+			this.monsterName = "精英机器人";
 		}
-		if (s == 8f)
+		if (id == 8f)
 		{
-			this.modai = "精英直升飞机";
+			this.monsterName = "精英直升飞机";
 		}
-		if (s == 9f)
+		if (id == 9f)
 		{
-			this.modai = "精英女匪徒";
+			this.monsterName = "精英女匪徒";
 		}
-		if (s == 10f)
+		if (id == 10f)
 		{
-			this.modai = "精英蜥蜴";
+			this.monsterName = "精英蜥蜴";
 		}
 		if (this.gameObject.GetComponent<bossskill04>() != null)
 		{
-			this.modai = "<漩涡> " + this.modai;
+			this.monsterName = "<漩涡> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill>() != null)
 		{
-			this.modai = "<火药> " + this.modai;
+			this.monsterName = "<火药> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<jiqirenboss>() != null)
 		{
-			this.modai = "<火药> " + this.modai;
+			this.monsterName = "<火药> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill01>() != null)
 		{
-			this.modai = "<传送> " + this.modai;
+			this.monsterName = "<传送> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill02>() != null)
 		{
-			this.modai = "<星爆> " + this.modai;
+			this.monsterName = "<星爆> " + this.monsterName;
 		}
 		if (this.gameObject.GetComponent<bossskill03>() != null)
 		{
-			this.modai = "<召唤> " + this.modai;
+			this.monsterName = "<召唤> " + this.monsterName;
 		}
 		// This reads the values stored by damageEnmey and EnmeyBlood, so those must be called
 		// first.
-		this.FPSPlayerComponent.showblood(this._damage1, this._damagex, this.modai);
+		this.FPSPlayerComponent.showblood(this._health, this._maxHealth, this.monsterName);
 		if (this.myslider != null)
 		{
 			// The fill is current over maximum. For example, 30 / 120 gives 0.25. A zero maximum
 			// yields an infinite or NaN value.
-			this.myslider.value = this._damage1 / this._damagex;
+			this.myslider.value = this._health / this._maxHealth;
 		}
 	}
 
