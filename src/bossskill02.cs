@@ -5,7 +5,7 @@ public class bossskill02 : MonoBehaviour {
 	int flag=0;
 	int skillflag=0;
 	public GameObject bomb;
-	GameObject temp;
+	GameObject spawnedBomb;
 	public Animation gameanimin;
 	GameObject target;
 	// Use this for initialization
@@ -24,8 +24,8 @@ public class bossskill02 : MonoBehaviour {
 			{
 				// Distance from the bomb is rounded first: 27.4 hits, while 27.6 rounds to 28 and
 				// misses.
-				int a=System.Convert.ToInt32(System.Math.Round(Vector3.Distance(temp.transform.position, target.transform.position)));
-			if(a<28)
+				int distance=System.Convert.ToInt32(System.Math.Round(Vector3.Distance(spawnedBomb.transform.position, target.transform.position)));
+			if(distance<28)
 				{
 target.SendMessageUpwards("ApplyDamage", 50, SendMessageOptions.DontRequireReceiver);
 				}
@@ -68,7 +68,7 @@ target.SendMessageUpwards("ApplyDamage", 50, SendMessageOptions.DontRequireRecei
 			// Starts the delayed damage check run in Update.
 			skillflag=1;
 			gameanimin.Play("shoot");
-			temp=Instantiate(bomb, new Vector3(
+			spawnedBomb=Instantiate(bomb, new Vector3(
 			transform.position.x,
 				transform.position.y+8,
 			transform.position.z), Quaternion.identity) as GameObject ;

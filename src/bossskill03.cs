@@ -5,7 +5,7 @@ public class bossskill03 : MonoBehaviour {
 	int flag=0;
 	int skillflag=0;
 	public GameObject bomb;
-	GameObject temp;
+	GameObject spawnedBomb;
 	public Animation gameanimin;
 	GameObject target;
 	// Use this for initialization
@@ -64,7 +64,7 @@ public class bossskill03 : MonoBehaviour {
 		{
 			skillflag=1;
 			gameanimin.Play("shoot");
-			temp=Instantiate(bomb, new Vector3(
+			spawnedBomb=Instantiate(bomb, new Vector3(
 				transform.position.x,
 				transform.position.y+8,
 				transform.position.z), Quaternion.identity) as GameObject ;
