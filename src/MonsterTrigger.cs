@@ -27,7 +27,7 @@ public class MonsterTrigger : MonoBehaviour {
 			{
 		   		npc.SetActive(true);
       		}
-			Destroy(gameObject.transform.gameObject);
+			Destroy(gameObject);
 		} 
 	} 
 } 

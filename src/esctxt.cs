@@ -58,11 +58,10 @@ public class esctxt : MonoBehaviour {
 			str1 =PlayerPrefs.GetString("xzblockworld14");
 			// The block count is the number of non-empty comma-separated entries in the stored
 			// string.
-			string[] a = str1.Split(new[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
-			string str2= a.Length.ToString();
+			string[] blocks = str1.Split(new[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
 			
 			
-			GameTip.text+= "方块数量(村子里)："+ str2+"\n";
+			GameTip.text+= "方块数量(村子里)："+ blocks.Length+"\n";
 		}
 
 		// The village blocks and egg are saved only in these two scenes, as a side effect of

@@ -5,8 +5,8 @@ using UnityEngine;
 /// holding Space moves up 1 unit per frame.
 /// </summary>
 public class flyclas : MonoBehaviour {
-     float curent ;
-     float temp ;
+     float now ;
+     float interval ;
      /// <summary>
      /// Starting at -1 means the first press cannot count as a double tap unless Time.time is under
      /// 0.5 s minus 1.
@@ -24,16 +24,16 @@ public class flyclas : MonoBehaviour {
 		{
 		if(Input.GetKeyDown(KeyCode.Space))
 		{
-		 curent = Time.time;
-	       temp = curent - last;		
-		 if(temp < 0.5f)
+		 now = Time.time;
+	       interval = now - last;		
+		 if(interval < 0.5f)
 		 {
 		 print("ok"); 
 		 Gamemanage.onfly =!Gamemanage.onfly;
 		 }
 		 // Updated on every press, so a triple tap toggles on the second press and can toggle
 		 // again on the third.
-		 last = curent;  
+		 last = now;  
 		}
 
 		if(!Gamemanage.onfly)

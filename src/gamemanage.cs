@@ -229,10 +229,7 @@ public class Gamemanage : MonoBehaviour
 		PlayerPrefs.SetString("keyvalue",keyvalue.ToString());
 
 		// kacaoboxs is written here but loaddata never reads it back.
-		string key=string.Empty;
-		string tempss=string.Empty;
-		tempss=SetIntArray(key,kacaoboxs);
-		PlayerPrefs.SetString("kacaoboxs",tempss);
+		PlayerPrefs.SetString("kacaoboxs",SetIntArray(string.Empty,kacaoboxs));
 
 		
 		// Writes two tokens per slot, "id quality ". Null slots become "-1 0 ", which keeps slot
@@ -263,18 +260,18 @@ public class Gamemanage : MonoBehaviour
 	/// stays.
 	/// </summary>
 	public static void getmymItems(string temp){
-		string[] str=temp.Split (' ');
-		print(str.Length);
+		string[] tokens=temp.Split (' ');
+		print(tokens.Length);
 
 		while (mItems.Count < 60) mItems.Add(null);
 		for (int i = 0; i < 119 ; i+=2)
 		{
-			if(int.Parse(str[i])!=-1){
+			if(int.Parse(tokens[i])!=-1){
 				
-				InvBaseItem itemn=InvDatabase.FindByID(int.Parse(str[i]));
+				InvBaseItem baseItem=InvDatabase.FindByID(int.Parse(tokens[i]));
 
-				InvGameItem item= new InvGameItem(int.Parse(str[i]),itemn);
-				item.quality=(InvGameItem.Quality)int.Parse(str[i+1]);
+				InvGameItem item= new InvGameItem(int.Parse(tokens[i]),baseItem);
+				item.quality=(InvGameItem.Quality)int.Parse(tokens[i+1]);
 				// Token index i maps to slot i/2. For example, tokens 4 and 5 fill slot 2.
 				mItems[i/2]=item;
 			}

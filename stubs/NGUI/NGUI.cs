@@ -45,7 +45,7 @@ public class InvDatabase : MonoBehaviour
 	static Dictionary<int, InvBaseItem> items;
 
 	/// <summary>The item with that id16 in the game's item table (items.txt), or null.</summary>
-	public static InvBaseItem FindByID(int id32)
+	public static InvBaseItem FindByID(int id)
 	{
 		if (items == null)
 		{
@@ -59,6 +59,6 @@ public class InvDatabase : MonoBehaviour
 			}
 		}
 		InvBaseItem found;
-		return items.TryGetValue(id32, out found) ? found : null;
+		return items.TryGetValue(id, out found) ? found : null;
 	}
 }
