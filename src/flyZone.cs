@@ -60,7 +60,6 @@ public class flyZone : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
         FPSRigidBodyWalker fpsCtrl = playerObj.GetComponent<FPSRigidBodyWalker>();//将对象刚体状态给fpsCtrl 
-        Footsteps footScript = playerObj.GetComponent<Footsteps>();//footScript 脚设置
         string hitTag = col.gameObject.tag;
         Transform hitTransform = col.gameObject.transform;
         // Props only pass when their position is within 0.3 of the top of the trigger, but only
@@ -78,7 +77,6 @@ public class flyZone : MonoBehaviour {
     void EnterWater(Collider col)//进入水
     {
         FPSRigidBodyWalker fpsCtrl = playerObj.GetComponent<FPSRigidBodyWalker>();//将对象刚体状态给fpsCtrl 
-        PlayerWeapons scrW = weaponObj.GetComponent<PlayerWeapons>();
         if (Application.loadedLevelName == "firstLel06")
         {
             if (col.gameObject.tag == "Player")
