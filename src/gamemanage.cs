@@ -681,21 +681,21 @@ public class Gamemanage : MonoBehaviour
     	string temp=string.Empty;
     	// Random.Range with int arguments excludes the upper bound, so the result is 0 to 11 and
     	// matches the twelve tips.
-    	int a=Random.Range(0,12);
-    	if (a == 0) {temp="WASD控制自由移动，按下Shift键跑步";}
+    	int tip=Random.Range(0,12);
+    	if (tip == 0) {temp="WASD控制自由移动，按下Shift键跑步";}
 		
-		if (a == 1) {temp="法术都是消耗性道具，只能使用一次";}
+		if (tip == 1) {temp="法术都是消耗性道具，只能使用一次";}
 
-		if (a == 2) {temp="数字键1-9切换装备栏";}
-		if (a == 3) {temp="鼠标左键射击（销毁），右键开镜（释放道具，NPC对话）";}
-		if (a == 4) {temp="如果卡住了，可以点ESC 点击选择关卡菜单，重新开始本关游戏。";}
-		if (a == 5) {temp="道具都有详细说明，背包里面鼠标移动到图标上就会显示使用方法";}
-		if (a == 6) {temp="按ESC键打开背包，还可以点击其他菜单查看其他信息";}
-		if (a == 7) {temp="进入传送门，可以进入关卡选择页面";}
-		if (a == 8) {temp="在变身状态时，不能切换装备，再次点击鼠标右键恢复人形态";}
-		if (a == 9) {temp="ctrl键蹲下，在一些低矮地形很有用的！";}
-		if (a == 10) {temp="带有前缀的敌人有特殊能力，比如“旋涡”可以把你拉到怪物身边";}
-		if (a == 11) {temp="带有前缀的敌人有特殊能力，比如“传送”怪物可以瞬间到你旁边攻击你";}
+		if (tip == 2) {temp="数字键1-9切换装备栏";}
+		if (tip == 3) {temp="鼠标左键射击（销毁），右键开镜（释放道具，NPC对话）";}
+		if (tip == 4) {temp="如果卡住了，可以点ESC 点击选择关卡菜单，重新开始本关游戏。";}
+		if (tip == 5) {temp="道具都有详细说明，背包里面鼠标移动到图标上就会显示使用方法";}
+		if (tip == 6) {temp="按ESC键打开背包，还可以点击其他菜单查看其他信息";}
+		if (tip == 7) {temp="进入传送门，可以进入关卡选择页面";}
+		if (tip == 8) {temp="在变身状态时，不能切换装备，再次点击鼠标右键恢复人形态";}
+		if (tip == 9) {temp="ctrl键蹲下，在一些低矮地形很有用的！";}
+		if (tip == 10) {temp="带有前缀的敌人有特殊能力，比如“旋涡”可以把你拉到怪物身边";}
+		if (tip == 11) {temp="带有前缀的敌人有特殊能力，比如“传送”怪物可以瞬间到你旁边攻击你";}
     	return temp;		
     }
 
